@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+
+namespace XmlEditer {
+  /// <summary>セルクラス</summary>
+  public class XmlGridViewCell : DataGridViewTextBoxCell {
+    /// <summary>行コメント状態</summary>
+    /// <value>行コメント状態</value>
+    public bool CommentRow { get; set; }
+    /// <summary>ファイルリンク状態</summary>
+    /// <value>ファイルリンク状態</value>
+    public bool FileLinkCell { get; set; }
+    /// <summary>コピー済み状態</summary>
+    /// <value>コピー済み状態</value>
+    public bool CopyCell { get; set; }
+    /// <summary>カット状態</summary>
+    /// <value>カット状態</value>
+    public bool CutCell { get; set; }
+
+    /// <summary>Clone</summary>
+    /// <returns>クローンしたセル</returns>
+    public override object Clone() {
+      // The grid clones the template to make cells for new rows. The base clone does not know
+      // these flags, so without copying them here they would be lost.
+      var cell = (XmlGridViewCell)base.Clone();
+      cell.CommentRow = this.CommentRow;
+      cell.FileLinkCell = this.FileLinkCell;
+      cell.CopyCell = this.CopyCell;
+      cell.CutCell = this.CutCell;
+      return cell;
+    }
+  }
+}
