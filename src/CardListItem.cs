@@ -54,7 +54,7 @@ namespace XmlEditer {
     private void BtnDataList_Click(object sender, EventArgs e) {
       // EditorWindow must be set before the button is pressed. The keys of this column's data list
       // are the choices. Assigning the result raises TextChanged and so also ChangeItemData.
-      TbxItemValue.Text = DataListEditNew.ShowListEditor(
+      TbxItemValue.Text = DataListEdit.ShowListEditor(
         TbxItemValue.Text
         , this.Separator
         , new System.Collections.Generic.List<string>(EditorWindow.GetColumnDataList(ItemName).Keys)

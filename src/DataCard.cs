@@ -8,7 +8,7 @@ namespace XmlEditer
     /// <summary>
     /// DataCard
     /// </summary>
-    public class DataCard : Form
+    public class DataCard : CustomForm
     {
         /// <summary>
         /// Change Item Data Delegate
@@ -68,6 +68,14 @@ namespace XmlEditer
             // Rebuilds the card each time the parent window reports a newly selected row.
             this.ParentWindow.SetSelectedDataRow += new XmlDataWindow.SelectedDataRowDelegate(this.GetRowData);
             this.Separate = sepa;
+            this.ChangeLanguage();
+        }
+
+        /// <summary>
+        /// 言語変更時の処理
+        /// </summary>
+        public override void ChangeLanguage()
+        {
             foreach (ToolStripItem item in this.toolStrip1.Items)
             {
                 if (item is CustomToolStripButton)
@@ -206,7 +214,7 @@ namespace XmlEditer
             {
                 foreach (Common.RowData data in rows)
                 {
-                    if (data.DataList == Common.EnumColumnType.Single)
+                    if (data.DataList == Common.EnumColumnType.Normal)
                     {
                         CardItem item = new CardItem();
                         item.ChangeItemData += new Delegate.ChangeItemDataDelegate(this.Change);
@@ -233,7 +241,7 @@ namespace XmlEditer
                     }
                     else
                     {
-                        // Any column type besides Single and ComboList is edited as a
+                        // Any column type besides Normal and ComboList is edited as a
                         // separator-delimited list.
                         CardListItemNew item = new CardListItemNew(data.DataName, owner.GetColumnDataKeyList(data.DataName), data.Value, this.Separate);
                         item.ChangeItemData += new Delegate.ChangeItemDataDelegate(this.Change);

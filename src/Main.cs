@@ -42,7 +42,7 @@ namespace XmlEditer
                 Settings_AutoSet.Checked = SettingsData.AutoSet;
 
                 //ズーム
-                if (SettingsData.Zoom) { }
+                if (SettingsData.Zoom != 100) { }
                 else { }
 
                 //言語切替

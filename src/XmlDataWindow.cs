@@ -212,7 +212,7 @@ namespace XmlEditer
         private void XgvViewer_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             XmlGridView grid = (XmlGridView)sender;
-            if (this.SettingsData.IndicationFileLink == Common.EnumIndicationFileLink.FileName)
+            if (SettingsData.IndicationFileLink == Common.EnumIndicationFileLink.FileName)
                 if ((grid[e.ColumnIndex, e.RowIndex] is XmlGridViewCell)) {
                     if (((XmlGridViewCell)XgvViewer[e.ColumnIndex, e.RowIndex]).FileLinkCell)
                     {
@@ -398,7 +398,7 @@ namespace XmlEditer
 
         private void XgvViewer_CellLeave(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.SettingsData.AutoSet)
+            if (SettingsData.AutoSet)
             {
                 string value = XgvViewer[e.ColumnIndex, e.RowIndex].Value == null ? string.Empty : XgvViewer[e.ColumnIndex, e.RowIndex].Value.ToString();
                 SetHeaderText(e.ColumnIndex, value);
@@ -408,7 +408,7 @@ namespace XmlEditer
         private void XgvViewer_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
         {
             XmlGridView grid = (XmlGridView)sender;
-            if (this.SettingsData.AutoSet)
+            if (SettingsData.AutoSet)
             {
                 string value = e.Value == null ? string.Empty : e.Value.ToString();
                 SetHeaderText(e.ColumnIndex, value);
@@ -441,7 +441,7 @@ namespace XmlEditer
             // throws.
             XgvViewer[hti.ColumnIndex, hti.RowIndex].Value = path[0];
             XgvViewer.CurrentCell = XgvViewer[hti.ColumnIndex, hti.RowIndex];
-            if (this.SettingsData.AutoSet)
+            if (SettingsData.AutoSet)
             {
                 string value = XgvViewer[hti.ColumnIndex, hti.RowIndex].Value == null ? string.Empty : XgvViewer[hti.ColumnIndex, hti.RowIndex].Value.ToString();
                 SetHeaderText(hti.ColumnIndex, value);
@@ -2298,7 +2298,7 @@ namespace XmlEditer
             XmlGridViewDataListCell cell = (XmlGridViewDataListCell)XgvViewer[columnIndex, rowIndex];
 
             string before = cell.Value == null ? string.Empty : cell.Value.ToString();
-            cell.Value = DataListEditNew.ShowListEditor(before, this.Separator, new List<string>(DicColumnDataList[XgvViewer.Columns[columnIndex].HeaderText].Keys));
+            cell.Value = DataListEdit.ShowListEditor(before, this.Separator, new List<string>(DicColumnDataList[XgvViewer.Columns[columnIndex].HeaderText].Keys));
         }
 
         #endregion
