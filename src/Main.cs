@@ -145,6 +145,20 @@ namespace XmlEditer
         /// <param name="e"></param>
         private void Main_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono closes an owner without closing its owned windows, so they are closed here
+            // first: each asks about its unsaved data, and one that stays open keeps this open.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (Form form in this.OwnedForms)
+                {
+                    form.Close();
+                    if (!form.IsDisposed)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                }
+            }
             //テンポラリーファイル全削除
             DirectoryInfo folderInfo = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BELSAFEN", "GPEDIT", "temp"));
             // Every file in the temp folder is deleted on close, including backups. A file that is

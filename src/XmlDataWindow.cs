@@ -499,6 +499,7 @@ namespace XmlEditer
 
         private void InsertToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.InsertRow(Clipboard.GetText());
         }
 
         private void InsertEmptyRowToolStripMenuItem_Click(object sender, EventArgs e)

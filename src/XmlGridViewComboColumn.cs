@@ -50,8 +50,10 @@ namespace XmlEditer {
     public override DataGridViewCell CellTemplate {
       get { return base.CellTemplate; }
       set {
-        // Only XmlGridViewComboCell templates are accepted; anything else throws.
-        if (!(value is XmlGridViewComboCell)) {
+        // Only XmlGridViewComboCell templates are accepted; anything else throws. The first
+        // template, which Mono's DataGridViewComboBoxColumn() sets before the constructor below
+        // replaces it, is let through.
+        if (!(value is XmlGridViewComboCell) && base.CellTemplate != null) {
           throw new Exception();
         }
         base.CellTemplate = value;

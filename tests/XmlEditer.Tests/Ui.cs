@@ -59,10 +59,18 @@ namespace XmlEditer.Tests
                 return;
             var text = dialog.GetType().GetField("msgbox_text", Any);
             Seen.Add(dialog.Text + "|" + (text == null ? "" : text.GetValue(dialog)));
-            if (Answers.Count > 0)
+            try
+            {
+                if (Answers.Count == 0)
+                    throw new InvalidOperationException("no answer queued");
                 Answers.Dequeue()(dialog);
-            else
+            }
+            catch (Exception)
+            {
+                // An unexpected dialog is closed, so that no test waits for ever.
+                Seen.Add("unanswered");
                 dialog.DialogResult = DialogResult.Cancel;
+            }
         }
 
         /// <summary>Runs the action on the forms thread and lets pending events run after it.</summary>
@@ -152,6 +160,15 @@ namespace XmlEditer.Tests
                 }
             });
             Seen.Clear();
+        }
+
+        /// <summary>
+        /// Raises the window's Activated handler, as focusing it does where a window manager runs,
+        /// so that the main menu acts on it.
+        /// </summary>
+        public static void Activate(XmlDataWindow window)
+        {
+            Call(window, "XmlDataWindow_Activated", window, EventArgs.Empty);
         }
 
         public static IEnumerable<XmlDataWindow> DataWindows(Main main)
