@@ -170,6 +170,7 @@ namespace XmlEditer.Tests
             string path = WriteFxml();
             Ui.Answer(Ui.Reply(DialogResult.Yes));
             Ui.Run(() => Call(main, "LoadFile", path));
+            Ui.Answer(Ui.Reply(DialogResult.Yes));
             Ui.Run(() =>
             {
                 var window = Ui.DataWindows(main).Last();
@@ -190,8 +191,10 @@ namespace XmlEditer.Tests
             string copy = Path.Combine(NewDir(), "Copy.fxml");
             Ui.Answer(Ui.Reply(DialogResult.No));
             var main = Ui.StartMain(path);
-            Ui.Answer(Ui.PickFile(copy));
+            // Row 3 holds one of the two data-list parameters: saving asks first.
+            Ui.Answer(Ui.Reply(DialogResult.Yes), Ui.PickFile(copy));
             Ui.Run(() => { Ui.Activate(OnlyWindow(main)); Click(main, "SaveAsAToolStripMenuItem"); });
+            Assert.Contains(Ui.Seen, s => s.StartsWith("エラー|データリストの件数が列のパラメーター数と合いません。\n列名:Tags\n行番号:3\n"));
             Assert.Contains(">n1</Name>", File.ReadAllText(copy));
             Ui.Run(() => Assert.Equal("Copy.fxml", OnlyWindow(main).Text));
         }

@@ -52,25 +52,35 @@ namespace XmlEditer.Tests
             });
         }
 
+        static readonly HashSet<Form> Answered = new HashSet<Form>();
+
         static void AnswerDialog()
         {
-            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !Answered.Contains(f));
             if (dialog == null)
                 return;
+            Answered.Add(dialog);
             var text = dialog.GetType().GetField("msgbox_text", Any);
             Seen.Add(dialog.Text + "|" + (text == null ? "" : text.GetValue(dialog)));
-            try
+            Action<Form> answer = Answers.Count > 0 ? Answers.Dequeue() : null;
+            // The answer runs from the message loop, not inside this tick, so that a dialog it
+            // opens in turn is answered too.
+            dialog.BeginInvoke(new MethodInvoker(() =>
             {
-                if (Answers.Count == 0)
-                    throw new InvalidOperationException("no answer queued");
-                Answers.Dequeue()(dialog);
-            }
-            catch (Exception)
-            {
-                // An unexpected dialog is closed, so that no test waits for ever.
-                Seen.Add("unanswered");
-                dialog.DialogResult = DialogResult.Cancel;
-            }
+                try
+                {
+                    if (answer == null)
+                        throw new InvalidOperationException("no answer queued");
+                    answer(dialog);
+                }
+                catch (Exception)
+                {
+                    // An unexpected dialog is closed, so that no test waits for ever.
+                    Seen.Add("unanswered");
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+                Answered.Remove(dialog);
+            }));
         }
 
         /// <summary>Runs the action on the forms thread and lets pending events run after it.</summary>

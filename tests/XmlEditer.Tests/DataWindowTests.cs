@@ -1,0 +1,351 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static XmlEditer.Tests.Samples;
+
+namespace XmlEditer.Tests
+{
+    /// <summary>The jobs of a data window and the forms it opens (J21 to J32).</summary>
+    public class DataWindowTests : IDisposable
+    {
+        readonly Main MainWindow;
+        readonly XmlDataWindow Window;
+        readonly XmlGridView GridView;
+
+        public DataWindowTests()
+        {
+            Ui.Run(() =>
+            {
+                SettingsData.InitData();
+                SettingsData.BootWindow = false;
+                SettingsData.AutoSet = true;
+                SettingsData.IndicationFileLink = Common.EnumIndicationFileLink.FullPath;
+                LanguageData.LanguageMode = LanguageData.EnumLanguage.Jp;
+            });
+            Ui.Answer(Ui.Reply(DialogResult.No));
+            MainWindow = Ui.StartMain(WriteFxml());
+            Window = Ui.DataWindows(MainWindow).Single();
+            GridView = Grid(Window);
+            Ui.Activate(Window);
+        }
+
+        public void Dispose()
+        {
+            Ui.CloseAll();
+        }
+
+        void Press(Keys keys)
+        {
+            Ui.Press(Window, keys);
+        }
+
+        [Fact]
+        public void J21_TypingInTheCellDataBoxAndTabbingAcross()
+        {
+            Ui.Run(() =>
+            {
+                var box = Item<TextBox>(Window, "TbxCellData");
+                GridView.CurrentCell = GridView[0, 2];
+                Assert.Equal("n2", box.Text);
+                box.Text = "typed";
+                Assert.Equal("typed", GridView[0, 2].Value);
+                Assert.Equal("Sample.fxml *", Window.Text);
+                Ui.Call(Window, "Tbx_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Tab));
+                Assert.Equal(1, GridView.CurrentCell.ColumnIndex);
+                Ui.Call(Window, "Tbx_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Tab | Keys.Shift));
+                Assert.Equal(0, GridView.CurrentCell.ColumnIndex);
+
+                GridView.Columns[3].HeaderText = "Name";
+                GridView.CurrentCell = GridView[3, 0];
+                Ui.Answer(Ui.Reply(DialogResult.OK));
+                Ui.Call(Window, "Tbx_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Tab));
+                Assert.Equal("", GridView.Columns[3].HeaderText);
+                Assert.Equal(3, GridView.CurrentCell.ColumnIndex);
+            });
+            Assert.Contains("|同一ヘッダーがあります。", Ui.Seen);
+        }
+
+        [Fact]
+        public void J22_CutCopyAndPasteCarryValuesAndColours()
+        {
+            Ui.Run(() =>
+            {
+                Select(GridView, 0, 0, 1, 0);
+                Press(Keys.Control | Keys.C);
+                Assert.Equal("255,0,0\f0,0,255\fn1\t255,255,255\f0,0,0\fa,b", Clipboard.GetText());
+                Select(GridView, 4, 5, 4, 5);
+                Press(Keys.Control | Keys.V);
+                Assert.Equal("n1", GridView[4, 5].Value);
+                Assert.Equal("a,b", GridView[5, 5].Value);
+                Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), GridView[4, 5].Style.BackColor.ToArgb());
+                Select(GridView, 4, 6, 5, 6);
+                Press(Keys.Control | Keys.V);
+                Assert.Equal("a,b", GridView[5, 6].Value);
+
+                Select(GridView, 0, 2, 0, 2);
+                Press(Keys.Control | Keys.X);
+                Select(GridView, 6, 7, 7, 8);
+                Press(Keys.Control | Keys.V);
+                Assert.True(new[] { GridView[6, 7], GridView[7, 7], GridView[6, 8], GridView[7, 8] }.All(c => (string)c.Value == "n2"));
+                Assert.Equal("", GridView[0, 2].Value);
+
+                Select(GridView, 0, 0, 0, 0);
+                Press(Keys.Control | Keys.C);
+                Assert.True(GridView.IsCopyOrCutCell(0, 0));
+                Press(Keys.Escape);
+                Assert.False(GridView.IsCopyOrCutCell(0, 0));
+                Assert.Equal("", Clipboard.GetText());
+            });
+        }
+
+        [Fact]
+        public void J23_RowHeaderMenuInsertsCopiedAndEmptyRowsDeletesAndComments()
+        {
+            Ui.Run(() =>
+            {
+                Select(GridView, 0, 0, 1, 0);
+                GridView[0, 2].Selected = true;
+                GridView[1, 2].Selected = true;
+                Press(Keys.Control | Keys.C);
+                GridView[0, 3].Value = "r3";
+                GridView.ClearSelection();
+                GridView.Rows[3].Selected = true;
+                Click(Window, "InsertToolStripMenuItem");
+                Assert.Equal(new object[] { "n1", "n2", "r3" }, new[] { GridView[0, 3].Value, GridView[0, 4].Value, GridView[0, 5].Value });
+                Assert.Equal("a,b", GridView[1, 3].Value);
+                Assert.Equal(500, GridView.RowCount);
+                Press(Keys.Control | Keys.Z);
+                Assert.Equal("r3", GridView[0, 3].Value);
+
+                GridView.ClearSelection();
+                GridView.Rows[0].Selected = true;
+                Click(Window, "InsertEmptyRowToolStripMenuItem");
+                Assert.Null(GridView[0, 0].Value);
+                Assert.Equal("n1", GridView[0, 1].Value);
+                GridView.ClearSelection();
+                GridView.Rows[0].Selected = true;
+                Click(Window, "DeleteRowToolStripMenuItem");
+                Assert.Equal("n1", GridView[0, 0].Value);
+
+                GridView.ClearSelection();
+                GridView.Rows[2].Selected = true;
+                Press(Keys.Control | Keys.OemQuestion);
+                Assert.True(((XmlGridViewCell)GridView[0, 2]).CommentRow);
+                Click(Window, "CommentRowToolStripMenuItem");
+                Assert.False(((XmlGridViewCell)GridView[0, 2]).CommentRow);
+                Press(Keys.Control | Keys.OemQuestion);
+                Ui.Answer(Ui.Reply(DialogResult.Yes));
+                Press(Keys.Control | Keys.S);
+            });
+            string saved = File.ReadAllText(Path.Combine(Window.FilePath, Window.FileName));
+            Assert.Contains("<!--note-->", saved);
+            Assert.Contains("<!--n2-->", saved);
+        }
+
+        [Fact]
+        public void J24_BackAndFontColoursThroughTheColourDialogAndWrap()
+        {
+            Ui.Run(() =>
+            {
+                Select(GridView, 0, 2, 1, 2);
+                Ui.Answer(Ui.PickColor(Color.Yellow));
+                Click(Window, "ChangeSellColor");
+                Assert.Equal(Color.Yellow, GridView[1, 2].Style.BackColor);
+                Ui.Answer(Ui.PickColor(Color.Green));
+                Click(Window, "FontColorChangeToolStripMenuItem");
+                Assert.Equal(Color.Green, GridView[0, 2].Style.ForeColor);
+                Press(Keys.Control | Keys.Z);
+                Assert.NotEqual(Color.Green, GridView[0, 2].Style.ForeColor);
+                Click(Window, "ChangeWrapMode");
+                Assert.Equal(DataGridViewTriState.True, GridView[0, 2].Style.WrapMode);
+            });
+        }
+
+        [Fact]
+        public void J25_ColumnDialogMakesADataListColumnAndMovesOn()
+        {
+            string nextHeader = null;
+            Ui.Answer(dialog =>
+            {
+                Item<TextBox>(dialog, "TbxColumnText").Text = "Parts";
+                Click(dialog, "BtnListColumn");
+                var list = Item<DataTable>(dialog, "DtDataList");
+                list.Rows.Add("p");
+                list.Rows.Add("q");
+                Click(dialog, "BtnNext");
+                nextHeader = Item<TextBox>(dialog, "TbxColumnText").Text;
+                // Leaving a column without a valid name is refused.
+                Ui.Answer(Ui.Reply(DialogResult.OK));
+                Click(dialog, "BtnClose");
+                dialog.Close();
+            });
+            Ui.Run(() =>
+            {
+                Ui.Call(Window, "XgvViewer_CellDoubleClick", GridView, new DataGridViewCellEventArgs(3, -1));
+                Assert.IsType<XmlGridViewDataListColumn>(GridView.Columns[3]);
+                Assert.Equal("Parts", GridView.Columns[3].HeaderText);
+                Assert.Equal(new[] { "p", "q" }, Window.GetColumnDataKeyList("Parts"));
+            });
+            Assert.Equal("", nextHeader);
+            Assert.Contains(Ui.Seen, s => s.StartsWith("エラー|XMLの名前として使えない列名です。"));
+        }
+
+        [Fact]
+        public void J26_DataCardShowsTheRowEditsItAndMovesWithLanguage()
+        {
+            Ui.Run(() =>
+            {
+                GridView.CurrentCell = GridView[0, 0];
+                Click(Window, "DispDataCard");
+                var card = Assert.Single(Window.OwnedForms.OfType<DataCard>());
+                var fields = Item<FlowLayoutPanel>(card, "FlpData").Controls;
+                Assert.IsType<CardItem>(fields[0]);
+                Assert.IsType<CardListItemNew>(fields[1]);
+                Assert.IsType<CardComboItem>(fields[2]);
+                ((CardItem)fields[0]).ItemValue = "edited";
+                Assert.Equal("edited", GridView[0, 0].Value);
+
+                Click(card, "TsbNext");
+                Assert.Equal(1, GridView.CurrentCell.RowIndex);
+                Assert.Equal("Data Card : Line No.2", card.Text);
+                var box = Item<FlowLayoutPanel>(card, "FlpData").Controls.OfType<CardItem>().First().TbxValue;
+                Ui.Call(card, "TbxData_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.PageUp));
+                Assert.Equal(0, GridView.CurrentCell.RowIndex);
+
+                Click(MainWindow, "Language_En");
+                Assert.Equal("Previous row", Item<ToolStripItem>(card, "TsbPrev").ToolTipText);
+                Assert.Equal("Next row", Item<ToolStripItem>(card, "TsbNext").ToolTipText);
+                Click(MainWindow, "Language_Jp");
+            });
+        }
+
+        [Fact]
+        public void J27_ZoomFormSetsTheScaleAndSavedWidthsStayUnzoomed()
+        {
+            Ui.Answer(dialog => { Item<ListBox>(dialog, "LbxScale").SelectedIndex = 0; Click(dialog, "BtnCancel"); });
+            Ui.Run(() => Click(Window, "BtnScale"));
+            Ui.Run(() => Assert.Equal(1f, GridView.ZoomScale));
+            Ui.Answer(dialog =>
+            {
+                Assert.Equal(3, Item<ListBox>(dialog, "LbxScale").SelectedIndex);
+                Item<ListBox>(dialog, "LbxScale").SelectedIndex = 5;
+                Click(dialog, "BtnOk");
+            });
+            Ui.Run(() => Click(Window, "BtnScale"));
+            Ui.Run(() =>
+            {
+                Assert.Equal(1.5f, GridView.ZoomScale);
+                Assert.Equal("150%", Item<Button>(Window, "BtnScale").Text);
+                Assert.Equal(5, Item<TrackBar>(Window, "TbrScale").Value);
+                GridView.Refresh();
+                Assert.Equal(180, GridView.Columns[0].Width);
+                Assert.Equal(120, Window.GetColumnsData()[0].Width);
+            });
+        }
+
+        [Fact]
+        public void J28_NewSeparatorRejoinsDataListValuesAndIsSaved()
+        {
+            Ui.Answer(dialog => { Item<TextBox>(dialog, "TbxSepa").Text = ";"; Click(dialog, "BtnOk"); });
+            Ui.Run(() =>
+            {
+                Click(Window, "Settings_Separator");
+                Assert.Equal("a;b", GridView[1, 0].Value);
+                Ui.Answer(Ui.Reply(DialogResult.Yes));
+                Press(Keys.Control | Keys.S);
+            });
+            string saved = File.ReadAllText(Path.Combine(Window.FilePath, Window.FileName));
+            Assert.Contains("Separate=\";\"", saved);
+            Assert.Matches(@"<Data>a</Data>\s*<Data>b</Data>", saved);
+        }
+
+        [Fact]
+        public void J29_SearchFindsNextAllAndReplaces()
+        {
+            Ui.Run(() =>
+            {
+                GridView[3, 4].Value = "n1n1";
+                GridView.Columns[3].HeaderText = "More";
+                Select(GridView, 0, 0, 0, 0);
+                Press(Keys.Control | Keys.F);
+                var search = Item<Search>(Window, "SearchWindow");
+                Assert.Equal("n1", Item<TextBox>(search, "TbxSearchString").Text);
+                Click(search, "BtnSearchNext");
+                Assert.Equal(GridView[3, 4], GridView.CurrentCell);
+                Click(search, "BtnSearchAll");
+                Assert.Equal(new[] { "Name:1", "More:5" }, Item<ListView>(search, "LstSearch").Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                Item<TabControl>(search, "TabSearch").SelectedIndex = 1;
+                Item<TextBox>(search, "TbxPermutationString").Text = "n1";
+                Item<TextBox>(search, "TbxAfterString").Text = "X";
+                Click(search, "BtnPermutationOne");
+                Assert.Equal("XX", GridView[3, 4].Value);
+                Click(search, "BtnPermutationAll");
+                Assert.Equal("X", GridView[0, 0].Value);
+                Ui.Answer(Ui.Reply(DialogResult.OK));
+                Click(search, "BtnSearchNext");
+            });
+            Assert.Contains("|検索対象が見つかりません。", Ui.Seen);
+        }
+
+        [Fact]
+        public void J30_FileLinkCellsTurnBlueOpenAndTakeDroppedFiles()
+        {
+            string file = Path.Combine(NewDir(), "linked.sh");
+            string log = Target(file);
+            Ui.Run(() =>
+            {
+                Type(GridView, 3, 0, file);
+                Assert.True(((XmlGridViewCell)GridView[3, 0]).FileLinkCell);
+                Assert.Equal(Color.Blue, GridView[3, 0].Style.ForeColor);
+                Ui.Call(Window, "XgvViewer_CellDoubleClick", GridView, new DataGridViewCellEventArgs(3, 0));
+                Type(GridView, 3, 1, "/no/such/file.txt");
+                Ui.Answer(Ui.Reply(DialogResult.OK));
+                Ui.Call(Window, "XgvViewer_CellDoubleClick", GridView, new DataGridViewCellEventArgs(3, 1));
+
+                Rectangle cell = GridView.GetCellDisplayRectangle(4, 2, false);
+                Cursor.Position = GridView.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                var data = new DataObject(DataFormats.FileDrop, new[] { file });
+                Ui.Call(Window, "XgvViewer_DragDrop", GridView, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal(file, GridView[4, 2].Value);
+            });
+            Assert.True(Ran(log));
+            Assert.Contains("警告|リンク先のファイルが存在しません。", Ui.Seen);
+        }
+
+        [Fact]
+        public void J31_CtrlArrowJumpsToTheEndOfAFilledRun()
+        {
+            Ui.Run(() =>
+            {
+                GridView.CurrentCell = GridView[0, 0];
+                Ui.Press(GridView, Keys.Control | Keys.Down);
+                Assert.Equal(2, GridView.CurrentCell.RowIndex);
+                Ui.Press(GridView, Keys.Control | Keys.Right);
+                Assert.Equal(2, GridView.CurrentCell.ColumnIndex);
+                Ui.Press(GridView, Keys.Control | Keys.Right);
+                Assert.Equal(3, GridView.CurrentCell.ColumnIndex);
+                Ui.Press(GridView, Keys.Control | Keys.Right);
+                Assert.Equal(199, GridView.CurrentCell.ColumnIndex);
+            });
+        }
+
+        [Fact]
+        public void J32_ComboCellsOfferTheColumnsList()
+        {
+            // Mono's DataGridView ends a combo cell's edit as soon as its drop-down binds, so the
+            // pick is made on the cell; the list is the one the column dialog and the file set.
+            Ui.Run(() =>
+            {
+                var cell = (XmlGridViewComboCell)GridView[2, 0];
+                Assert.Equal(new[] { "x", "y" }, (System.Collections.Generic.List<string>)cell.DataSource);
+                cell.Value = "y";
+                Assert.Equal("y", cell.FormattedValue);
+            });
+        }
+    }
+}
