@@ -38,7 +38,7 @@ namespace XmlEditer
             // BtnOk
             // 
             this.BtnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.BtnOk.Location = new System.Drawing.Point(222, 80);
+            this.BtnOk.Location = new System.Drawing.Point(222, 110);
             this.BtnOk.Name = "BtnOk";
             this.BtnOk.Size = new System.Drawing.Size(80, 23);
             this.BtnOk.TabIndex = 1;
@@ -51,7 +51,7 @@ namespace XmlEditer
             this.AcceptButton = this.BtnOk;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(314, 115);
+            this.ClientSize = new System.Drawing.Size(314, 145);
             this.Controls.Add(this.BtnOk);
             this.Controls.Add(this.LblInfo);
             this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
@@ -68,7 +68,7 @@ namespace XmlEditer
 
         #endregion
 
-        private System.Windows.Forms.Label LblInfo;
+        protected System.Windows.Forms.Label LblInfo;
         private System.Windows.Forms.Button BtnOk;
     }
 }

@@ -107,6 +107,8 @@ namespace XmlEditer.Tests
         {
             Ui.Run(() =>
             {
+                // Hidden, the grid skips the repaint that every changed cell asks for.
+                Window.Hide();
                 Select(GridView, 0, 0, 1, 0);
                 GridView[0, 2].Selected = true;
                 GridView[1, 2].Selected = true;

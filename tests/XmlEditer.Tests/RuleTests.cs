@@ -154,6 +154,8 @@ namespace XmlEditer.Tests
             var grid = Grid(window);
             Ui.Run(() =>
             {
+                // Hidden, the grid skips the repaint that every changed cell asks for.
+                window.Hide();
                 grid[0, 0].Value = "a";
                 grid[1, 0].Value = "b";
                 grid[0, 1].Value = "c";
