@@ -122,7 +122,7 @@ namespace XmlEditer.Tests
             File.SetAttributes(path, FileAttributes.ReadOnly);
             var main = Ui.StartMain();
             Ui.Answer(Ui.Reply(DialogResult.Yes));
-            Ui.Run(() => Call(main, "LoadFile", path));
+            Ui.Run(() => Ui.Call(main, "LoadFile", path));
             Ui.Run(() => Assert.Equal("Sample.fxml [読み取り専用]", OnlyWindow(main).Text));
             Assert.Contains(Ui.Seen, s => s.Contains("OTHERPC") && s.Contains("someone"));
         }
@@ -134,14 +134,9 @@ namespace XmlEditer.Tests
             string path = WriteFxml("Bad.fxml", Fxml.Replace(@"List=""ComboList""", @"List=""Other"""));
             var main = Ui.StartMain();
             Ui.Answer(Ui.Reply(DialogResult.No), Ui.Reply(DialogResult.OK));
-            Ui.Run(() => Call(main, "LoadFile", path));
+            Ui.Run(() => Ui.Call(main, "LoadFile", path));
             Ui.Run(() => Assert.Empty(Ui.DataWindows(main)));
             Assert.Contains("ファイル形式エラー|ファイルを開けませんでした。", Ui.Seen);
-        }
-
-        static object Call(object target, string name, params object[] args)
-        {
-            return Ui.Call(target, name, args);
         }
 
         [Fact]
@@ -169,7 +164,7 @@ namespace XmlEditer.Tests
             // A locked file is saved in place and stays locked.
             string path = WriteFxml();
             Ui.Answer(Ui.Reply(DialogResult.Yes));
-            Ui.Run(() => Call(main, "LoadFile", path));
+            Ui.Run(() => Ui.Call(main, "LoadFile", path));
             Ui.Answer(Ui.Reply(DialogResult.Yes));
             Ui.Run(() =>
             {
@@ -245,7 +240,7 @@ namespace XmlEditer.Tests
             string path = WriteFxml();
             var main = Ui.StartMain();
             Ui.Answer(Ui.Reply(DialogResult.Yes));
-            Ui.Run(() => Call(main, "LoadFile", path));
+            Ui.Run(() => Ui.Call(main, "LoadFile", path));
             File.WriteAllText(Path.Combine(TempFolder, "left.tmp"), "x");
             Ui.Run(() => Type(Grid(OnlyWindow(main)), 0, 0, "changed"));
 
@@ -279,7 +274,7 @@ namespace XmlEditer.Tests
                 Ui.Press(window, Keys.Control | Keys.Y);
                 Assert.Equal("two", grid[0, 0].Value);
                 Select(grid, 0, 0, 0, 0);
-                Call(window, "XgvViewer_KeyDown", grid, new KeyEventArgs(Keys.Delete));
+                Ui.Call(window, "XgvViewer_KeyDown", grid, new KeyEventArgs(Keys.Delete));
                 Assert.Equal("", grid[0, 0].Value);
                 Ui.Press(window, Keys.Control | Keys.Z);
                 Assert.Equal("two", grid[0, 0].Value);
@@ -451,7 +446,7 @@ namespace XmlEditer.Tests
             Ui.Run(() =>
             {
                 var data = new DataObject(DataFormats.FileDrop, new[] { path, "/tmp/other.txt" });
-                Call(main, "Main_DragDrop", main, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Ui.Call(main, "Main_DragDrop", main, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             });
             Ui.Run(() => Assert.Equal("Sample.fxml", OnlyWindow(main).Text));
         }
@@ -488,7 +483,7 @@ namespace XmlEditer.Tests
                 var window = OnlyWindow(main);
                 Grid(window).Columns[0].HeaderText = "Name";
                 Grid(window)[0, 0].Value = "kept";
-                Call(window, "AutoSave");
+                Ui.Call(window, "AutoSave");
             });
             Assert.Contains(">kept</Name>", File.ReadAllText(Path.Combine(TempFolder, "_NewFile-1.fxml")));
         }
