@@ -48,7 +48,7 @@ namespace XmlEditer.Tests
         {
             Ui.Run(() =>
             {
-                var box = Item<TextBox>(Window, "TbxCellData");
+                var box = Ui.Field<TextBox>(Window, "TbxCellData");
                 GridView.CurrentCell = GridView[0, 2];
                 Assert.Equal("n2", box.Text);
                 box.Text = "typed";
@@ -173,13 +173,13 @@ namespace XmlEditer.Tests
             string nextHeader = null;
             Ui.Answer(dialog =>
             {
-                Item<TextBox>(dialog, "TbxColumnText").Text = "Parts";
+                Ui.Field<TextBox>(dialog, "TbxColumnText").Text = "Parts";
                 Click(dialog, "BtnListColumn");
-                var list = Item<DataTable>(dialog, "DtDataList");
+                var list = Ui.Field<DataTable>(dialog, "DtDataList");
                 list.Rows.Add("p");
                 list.Rows.Add("q");
                 Click(dialog, "BtnNext");
-                nextHeader = Item<TextBox>(dialog, "TbxColumnText").Text;
+                nextHeader = Ui.Field<TextBox>(dialog, "TbxColumnText").Text;
                 // Leaving a column without a valid name is refused.
                 Ui.Answer(Ui.Reply(DialogResult.OK));
                 Click(dialog, "BtnClose");
@@ -204,7 +204,7 @@ namespace XmlEditer.Tests
                 GridView.CurrentCell = GridView[0, 0];
                 Click(Window, "DispDataCard");
                 var card = Assert.Single(Window.OwnedForms.OfType<DataCard>());
-                var fields = Item<FlowLayoutPanel>(card, "FlpData").Controls;
+                var fields = Ui.Field<FlowLayoutPanel>(card, "FlpData").Controls;
                 Assert.IsType<CardItem>(fields[0]);
                 Assert.IsType<CardListItemNew>(fields[1]);
                 Assert.IsType<CardComboItem>(fields[2]);
@@ -214,13 +214,13 @@ namespace XmlEditer.Tests
                 Click(card, "TsbNext");
                 Assert.Equal(1, GridView.CurrentCell.RowIndex);
                 Assert.Equal("Data Card : Line No.2", card.Text);
-                var box = Item<FlowLayoutPanel>(card, "FlpData").Controls.OfType<CardItem>().First().TbxValue;
+                var box = Ui.Field<FlowLayoutPanel>(card, "FlpData").Controls.OfType<CardItem>().First().TbxValue;
                 Ui.Call(card, "TbxData_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.PageUp));
                 Assert.Equal(0, GridView.CurrentCell.RowIndex);
 
                 Click(MainWindow, "Language_En");
-                Assert.Equal("Previous row", Item<ToolStripItem>(card, "TsbPrev").ToolTipText);
-                Assert.Equal("Next row", Item<ToolStripItem>(card, "TsbNext").ToolTipText);
+                Assert.Equal("Previous row", Ui.Field<ToolStripItem>(card, "TsbPrev").ToolTipText);
+                Assert.Equal("Next row", Ui.Field<ToolStripItem>(card, "TsbNext").ToolTipText);
                 Click(MainWindow, "Language_Jp");
             });
         }
@@ -228,21 +228,21 @@ namespace XmlEditer.Tests
         [Fact]
         public void J27_ZoomFormSetsTheScaleAndSavedWidthsStayUnzoomed()
         {
-            Ui.Answer(dialog => { Item<ListBox>(dialog, "LbxScale").SelectedIndex = 0; Click(dialog, "BtnCancel"); });
+            Ui.Answer(dialog => { Ui.Field<ListBox>(dialog, "LbxScale").SelectedIndex = 0; Click(dialog, "BtnCancel"); });
             Ui.Run(() => Click(Window, "BtnScale"));
             Ui.Run(() => Assert.Equal(1f, GridView.ZoomScale));
             Ui.Answer(dialog =>
             {
-                Assert.Equal(3, Item<ListBox>(dialog, "LbxScale").SelectedIndex);
-                Item<ListBox>(dialog, "LbxScale").SelectedIndex = 5;
+                Assert.Equal(3, Ui.Field<ListBox>(dialog, "LbxScale").SelectedIndex);
+                Ui.Field<ListBox>(dialog, "LbxScale").SelectedIndex = 5;
                 Click(dialog, "BtnOk");
             });
             Ui.Run(() => Click(Window, "BtnScale"));
             Ui.Run(() =>
             {
                 Assert.Equal(1.5f, GridView.ZoomScale);
-                Assert.Equal("150%", Item<Button>(Window, "BtnScale").Text);
-                Assert.Equal(5, Item<TrackBar>(Window, "TbrScale").Value);
+                Assert.Equal("150%", Ui.Field<Button>(Window, "BtnScale").Text);
+                Assert.Equal(5, Ui.Field<TrackBar>(Window, "TbrScale").Value);
                 GridView.Refresh();
                 Assert.Equal(180, GridView.Columns[0].Width);
                 Assert.Equal(120, Window.GetColumnsData()[0].Width);
@@ -252,7 +252,7 @@ namespace XmlEditer.Tests
         [Fact]
         public void J28_NewSeparatorRejoinsDataListValuesAndIsSaved()
         {
-            Ui.Answer(dialog => { Item<TextBox>(dialog, "TbxSepa").Text = ";"; Click(dialog, "BtnOk"); });
+            Ui.Answer(dialog => { Ui.Field<TextBox>(dialog, "TbxSepa").Text = ";"; Click(dialog, "BtnOk"); });
             Ui.Run(() =>
             {
                 Click(Window, "Settings_Separator");
@@ -274,16 +274,16 @@ namespace XmlEditer.Tests
                 GridView.Columns[3].HeaderText = "More";
                 Select(GridView, 0, 0, 0, 0);
                 Press(Keys.Control | Keys.F);
-                var search = Item<Search>(Window, "SearchWindow");
-                Assert.Equal("n1", Item<TextBox>(search, "TbxSearchString").Text);
+                var search = Ui.Field<Search>(Window, "SearchWindow");
+                Assert.Equal("n1", Ui.Field<TextBox>(search, "TbxSearchString").Text);
                 Click(search, "BtnSearchNext");
                 Assert.Equal(GridView[3, 4], GridView.CurrentCell);
                 Click(search, "BtnSearchAll");
-                Assert.Equal(new[] { "Name:1", "More:5" }, Item<ListView>(search, "LstSearch").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "Name:1", "More:5" }, Ui.Field<ListView>(search, "LstSearch").Items.Cast<ListViewItem>().Select(i => i.Text));
 
-                Item<TabControl>(search, "TabSearch").SelectedIndex = 1;
-                Item<TextBox>(search, "TbxPermutationString").Text = "n1";
-                Item<TextBox>(search, "TbxAfterString").Text = "X";
+                Ui.Field<TabControl>(search, "TabSearch").SelectedIndex = 1;
+                Ui.Field<TextBox>(search, "TbxPermutationString").Text = "n1";
+                Ui.Field<TextBox>(search, "TbxAfterString").Text = "X";
                 Click(search, "BtnPermutationOne");
                 Assert.Equal("XX", GridView[3, 4].Value);
                 Click(search, "BtnPermutationAll");

@@ -44,12 +44,12 @@ namespace XmlEditer.Tests
             Ui.Run(() =>
             {
                 Assert.True(main.Visible);
-                Assert.Equal("ファイル(&F)", Item<ToolStripItem>(main, "FileFToolStripMenuItem").Text);
-                Assert.Equal("開く(&O)...", Item<ToolStripItem>(main, "OpenOToolStripMenuItem").Text);
-                Assert.True(Item<ToolStripMenuItem>(main, "Settings_BootWindow").Checked);
-                Assert.True(Item<ToolStripMenuItem>(main, "Settings_AutoSet").Checked);
-                Assert.True(Item<ToolStripMenuItem>(main, "Language_Jp").Checked);
-                Assert.True(Item<ToolStripMenuItem>(main, "FileLink_FullPath").Checked);
+                Assert.Equal("ファイル(&F)", Ui.Field<ToolStripItem>(main, "FileFToolStripMenuItem").Text);
+                Assert.Equal("開く(&O)...", Ui.Field<ToolStripItem>(main, "OpenOToolStripMenuItem").Text);
+                Assert.True(Ui.Field<ToolStripMenuItem>(main, "Settings_BootWindow").Checked);
+                Assert.True(Ui.Field<ToolStripMenuItem>(main, "Settings_AutoSet").Checked);
+                Assert.True(Ui.Field<ToolStripMenuItem>(main, "Language_Jp").Checked);
+                Assert.True(Ui.Field<ToolStripMenuItem>(main, "FileLink_FullPath").Checked);
                 var window = OnlyWindow(main);
                 Assert.Equal("NewFile-1", window.Text);
                 Assert.Equal(200, Grid(window).ColumnCount);
@@ -321,7 +321,7 @@ namespace XmlEditer.Tests
             Ui.Run(() =>
             {
                 Click(main, "Settings_BootWindow");
-                Assert.False(Item<ToolStripMenuItem>(main, "Settings_BootWindow").Checked);
+                Assert.False(Ui.Field<ToolStripMenuItem>(main, "Settings_BootWindow").Checked);
                 var grid = Grid(OnlyWindow(main));
                 Type(grid, 3, 0, "v");
                 grid.CurrentCell = grid[0, 1];
@@ -336,7 +336,7 @@ namespace XmlEditer.Tests
             Ui.Run(() =>
             {
                 Assert.Empty(Ui.DataWindows(next));
-                Assert.False(Item<ToolStripMenuItem>(next, "Settings_AutoSet").Checked);
+                Assert.False(Ui.Field<ToolStripMenuItem>(next, "Settings_AutoSet").Checked);
             });
             Assert.Contains("Boot=False", File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "Settings.ini"));
         }
@@ -352,7 +352,7 @@ namespace XmlEditer.Tests
                 Assert.Equal("/some/folder/file.txt", grid[0, 0].FormattedValue);
                 Click(main, "FileLink_FileName");
                 Assert.Equal("file.txt", grid[0, 0].FormattedValue);
-                Assert.False(Item<ToolStripMenuItem>(main, "FileLink_FullPath").Checked);
+                Assert.False(Ui.Field<ToolStripMenuItem>(main, "FileLink_FullPath").Checked);
             });
             Assert.Contains("FileLink=FileName", File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "Settings.ini"));
         }
@@ -380,20 +380,20 @@ namespace XmlEditer.Tests
                 var window = OnlyWindow(main);
                 Ui.Press(window, Keys.Control | Keys.F);
                 Click(main, "Language_En");
-                Assert.Equal("File(&F)", Item<ToolStripItem>(main, "FileFToolStripMenuItem").Text);
-                Assert.Equal("Insert column", Item<ToolStripItem>(main, "Edit_InsertColumn").Text);
-                Assert.True(Item<ToolStripMenuItem>(main, "Language_En").Checked);
-                Assert.False(Item<ToolStripMenuItem>(main, "Language_Jp").Checked);
-                Assert.Equal("Cell data:", Item<Control>(window, "label2").Text);
-                Assert.Equal("Settings(&S)", Item<ToolStripItem>(window, "MenuItem_Settings").Text);
-                Assert.Equal("Find and replace", Item<Form>(window, "SearchWindow").Text);
+                Assert.Equal("File(&F)", Ui.Field<ToolStripItem>(main, "FileFToolStripMenuItem").Text);
+                Assert.Equal("Insert column", Ui.Field<ToolStripItem>(main, "Edit_InsertColumn").Text);
+                Assert.True(Ui.Field<ToolStripMenuItem>(main, "Language_En").Checked);
+                Assert.False(Ui.Field<ToolStripMenuItem>(main, "Language_Jp").Checked);
+                Assert.Equal("Cell data:", Ui.Field<Control>(window, "label2").Text);
+                Assert.Equal("Settings(&S)", Ui.Field<ToolStripItem>(window, "MenuItem_Settings").Text);
+                Assert.Equal("Find and replace", Ui.Field<Form>(window, "SearchWindow").Text);
             });
             string ini = Path.Combine(Path.GetDirectoryName(TempFolder), "Settings.ini");
             Assert.Contains("mode=En", File.ReadAllText(ini));
             Ui.Run(() =>
             {
                 Click(main, "Language_Jp");
-                Assert.Equal("ファイル(&F)", Item<ToolStripItem>(main, "FileFToolStripMenuItem").Text);
+                Assert.Equal("ファイル(&F)", Ui.Field<ToolStripItem>(main, "FileFToolStripMenuItem").Text);
             });
             Assert.Contains("mode=Jp", File.ReadAllText(ini));
         }
@@ -404,7 +404,7 @@ namespace XmlEditer.Tests
             var main = Ui.StartMain();
             var info = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(Main).Assembly.Location);
             var texts = new List<string>();
-            Action<Form> read = dialog => { texts.Add(dialog.Text + "|" + Item<Label>(dialog, "LblInfo").Text); dialog.Close(); };
+            Action<Form> read = dialog => { texts.Add(dialog.Text + "|" + Ui.Field<Label>(dialog, "LblInfo").Text); dialog.Close(); };
             Ui.Answer(read, read);
             Ui.Run(() => Click(main, "Option_Veersion"));
             Ui.Run(() => Click(main, "Option_Soft"));
@@ -428,7 +428,7 @@ namespace XmlEditer.Tests
             Assert.True(Ran(amazon));
             Ui.Answer(dialog =>
             {
-                var label = Item<LinkLabel>(dialog, "LblEn");
+                var label = Ui.Field<LinkLabel>(dialog, "LblEn");
                 Ui.Call(dialog, "LinkClicked", label, new LinkLabelLinkClickedEventArgs(label.Links[0]));
                 dialog.Close();
             });
@@ -462,7 +462,7 @@ namespace XmlEditer.Tests
             Ui.Run(() =>
             {
                 var list = Assert.Single(main.OwnedForms.OfType<AutoSaveList>());
-                var items = Item<ListView>(list, "LstvFile").Items;
+                var items = Ui.Field<ListView>(list, "LstvFile").Items;
                 Assert.Equal(new[] { "_One", "_Two" }, items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
                 items.Cast<ListViewItem>().First(i => i.Text == "_One").Selected = true;
                 Click(list, "BtnOpen");

@@ -240,8 +240,8 @@ namespace XmlEditer.Tests
             {
                 grid.Columns[0].HeaderText = "Name";
                 var form = new SetColumnHeaderTextForm(grid, 3, window);
-                var name = Item<TextBox>(form, "TbxColumnText");
-                var close = Item<Button>(form, "BtnClose");
+                var name = Ui.Field<TextBox>(form, "TbxColumnText");
+                var close = Ui.Field<Button>(form, "BtnClose");
                 foreach (string bad in new[] { "1st", "xmlData", "a b", "", "Name" })
                 {
                     name.Text = bad;
@@ -251,7 +251,7 @@ namespace XmlEditer.Tests
                 }
                 name.Text = "Parts";
                 Ui.Call(form, "BtnListColumn_Click", null, EventArgs.Empty);
-                var list = Item<DataTable>(form, "DtDataList");
+                var list = Ui.Field<DataTable>(form, "DtDataList");
                 Ui.Answer(Ui.Reply(DialogResult.OK));
                 Ui.Call(form, "Btn_Click", close, EventArgs.Empty);
                 list.Rows.Add("p");
@@ -284,10 +284,10 @@ namespace XmlEditer.Tests
                 Select(grid, 1, 1, 3, 3);
                 Ui.Answer(Ui.Reply(DialogResult.OK));
                 Click(search, "BtnSearchAll");
-                Assert.Empty(Item<ListView>(search, "LstSearch").Items);
+                Assert.Empty(Ui.Field<ListView>(search, "LstSearch").Items);
                 Select(grid, 0, 0, 5, 5);
                 Click(search, "BtnSearchAll");
-                Assert.Equal(2, Item<ListView>(search, "LstSearch").Items.Count);
+                Assert.Equal(2, Ui.Field<ListView>(search, "LstSearch").Items.Count);
                 search.Close();
             });
             Assert.Contains("|検索対象が見つかりません。", Ui.Seen);

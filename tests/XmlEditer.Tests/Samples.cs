@@ -58,11 +58,6 @@ namespace XmlEditer.Tests
             return Ui.Field<XmlGridView>(window, "XgvViewer");
         }
 
-        public static T Item<T>(object form, string name)
-        {
-            return Ui.Field<T>(form, name);
-        }
-
         /// <summary>Clicks a menu item or button of a form by its field name.</summary>
         public static void Click(object form, string name)
         {
