@@ -47,9 +47,7 @@ namespace XmlEditer
                 FileInfo fi = new FileInfo(file);
 
                 string txtName = Path.GetFileNameWithoutExtension(file);
-                // "hh" is the 12-hour clock with no AM/PM marker, so 09:00 and 21:00 look the
-                // same.
-                string txtInfo = fi.LastWriteTime.ToString("yyyy/MM/dd hh:mm:ss");
+                string txtInfo = fi.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss");
 
                 string[] txt = new string[2] { txtName, txtInfo };
 

@@ -399,7 +399,7 @@ namespace XmlEditer
 
         private void Donation_Amazon_Click(object sender, EventArgs e)
         {
-            this.OpenBrowser(@"http://amzn.asia/3HF3LHO");
+            OpenBrowser(@"http://amzn.asia/3HF3LHO");
         }
 
         private void Donation_PayPal_Click(object sender, EventArgs e)
@@ -441,7 +441,7 @@ namespace XmlEditer
 
         private void Help_Help_Click(object sender, EventArgs e)
         {
-            this.OpenBrowser(@"http://quad-arrow.example/gp-editor/gp-editorhelp");
+            OpenBrowser(@"http://quad-arrow.example/gp-editor/gp-editorhelp");
         }
 
 
@@ -724,9 +724,13 @@ namespace XmlEditer
         /// ブラウザ起動
         /// </summary>
         /// <param name="path"></param>
-        private void OpenBrowser(string path)
+        internal static void OpenBrowser(string path)
         {
-            System.Diagnostics.Process.Start(path);
+            // Mono hands no URL or document to the system's opener by itself.
+            if (Type.GetType("Mono.Runtime") != null)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                System.Diagnostics.Process.Start(path);
         }
 
         /// <summary>
@@ -764,9 +768,7 @@ namespace XmlEditer
                 }
             }
 
-            // Every owned form is cast to CustomForm. An owned form of any other type would throw
-            // here.
-            foreach (CustomForm form in this.OwnedForms)
+            foreach (CustomForm form in System.Linq.Enumerable.OfType<CustomForm>(this.OwnedForms))
             {
                 form.ChangeLanguage();
             }

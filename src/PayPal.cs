@@ -27,8 +27,7 @@ namespace XmlEditer
 		/// </summary>
 		private void LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			// Process.Start on a URL string hands it to the shell's default handler.
-			Process.Start(e.Link.LinkData.ToString());
+			Main.OpenBrowser(e.Link.LinkData.ToString());
 		}
 
 		protected override void Dispose(bool disposing)

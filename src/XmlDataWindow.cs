@@ -326,7 +326,7 @@ namespace XmlEditer
                         string path = cell.Value == null ? string.Empty : cell.Value.ToString();
                         if (File.Exists(path))
                         {
-                            System.Diagnostics.Process.Start(path);
+                            Main.OpenBrowser(path);
                             return;
                         }
                         MessageBox.Show(LanguageData.GetLanguage("Txt_NoneLinkFile"),LanguageData.GetLanguage("Txt_Warning"),MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -170,7 +170,7 @@ namespace XmlEditer
                         TextRenderer.DrawText(e.Graphics, text,
                                             e.CellStyle.Font,
                                             newRect,
-                                            Color.FromArgb(0, Color.Black),
+                                            Color.Black,
                                             TextFormatFlags.VerticalCenter);
                     }
                     using (Pen linep = new Pen(Color.Green, 2))

@@ -297,8 +297,7 @@ namespace XmlEditer.Tests
         [Fact]
         public void J30_FileLinkCellsTurnBlueOpenAndTakeDroppedFiles()
         {
-            string file = Path.Combine(NewDir(), "linked.sh");
-            string log = Target(file);
+            string file = WriteFxml("linked.txt", "x");
             Ui.Run(() =>
             {
                 Type(GridView, 3, 0, file);
@@ -315,7 +314,7 @@ namespace XmlEditer.Tests
                 Ui.Call(Window, "XgvViewer_DragDrop", GridView, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Assert.Equal(file, GridView[4, 2].Value);
             });
-            Assert.True(Ran(log));
+            Assert.True(Opened(file));
             Assert.Contains("警告|リンク先のファイルが存在しません。", Ui.Seen);
         }
 

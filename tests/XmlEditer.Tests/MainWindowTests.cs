@@ -375,6 +375,9 @@ namespace XmlEditer.Tests
         public void J15_LanguageSwitchRelabelsEveryWindowAndIsSaved()
         {
             var main = Ui.StartMain();
+            // A message box shown before (here the File Unlocker's) stays among Mono's owned forms.
+            Ui.Answer(Ui.PickFile(WriteFxml()), Ui.Reply(DialogResult.OK));
+            Ui.Run(() => Click(main, "customToolStripMenuItem1"));
             Ui.Run(() =>
             {
                 var window = OnlyWindow(main);
@@ -418,14 +421,11 @@ namespace XmlEditer.Tests
         [Fact]
         public void J17_LinksGoToTheSystemOpener()
         {
-            string help = Target("http://quad-arrow.example/gp-editor/gp-editorhelp");
-            string amazon = Target("http://amzn.asia/3HF3LHO");
-            string paypal = Target("http://donate.example/gp-editor");
             var main = Ui.StartMain();
             Ui.Run(() => Click(main, "Help_Help"));
-            Assert.True(Ran(help));
+            Assert.True(Opened("http://quad-arrow.example/gp-editor/gp-editorhelp"));
             Ui.Run(() => Click(main, "Donation_Amazon"));
-            Assert.True(Ran(amazon));
+            Assert.True(Opened("http://amzn.asia/3HF3LHO"));
             Ui.Answer(dialog =>
             {
                 var label = Ui.Field<LinkLabel>(dialog, "LblEn");
@@ -433,7 +433,8 @@ namespace XmlEditer.Tests
                 dialog.Close();
             });
             Ui.Run(() => Click(main, "Donation_PayPal"));
-            Assert.True(Ran(paypal));
+            Assert.True(Opened("http://donate.example/gp-editor"));
+            Ui.Run(() => Assert.True(main.Visible));
         }
 
         [Fact]
@@ -457,6 +458,7 @@ namespace XmlEditer.Tests
             Directory.CreateDirectory(TempFolder);
             File.WriteAllText(Path.Combine(TempFolder, "_One.fxml"), Fxml);
             File.WriteAllText(Path.Combine(TempFolder, "_Two.fxml"), Fxml);
+            File.SetLastWriteTime(Path.Combine(TempFolder, "_Two.fxml"), new DateTime(2026, 1, 2, 21, 5, 0));
             Ui.Answer(Ui.Reply(DialogResult.Yes));
             var main = Ui.StartMain();
             Ui.Run(() =>
@@ -464,6 +466,7 @@ namespace XmlEditer.Tests
                 var list = Assert.Single(main.OwnedForms.OfType<AutoSaveList>());
                 var items = Ui.Field<ListView>(list, "LstvFile").Items;
                 Assert.Equal(new[] { "_One", "_Two" }, items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+                Assert.EndsWith(" 21:05:00", items.Cast<ListViewItem>().First(i => i.Text == "_Two").SubItems[1].Text);
                 items.Cast<ListViewItem>().First(i => i.Text == "_One").Selected = true;
                 Click(list, "BtnOpen");
                 Assert.Equal("_One.fxml", OnlyWindow(main).Text);

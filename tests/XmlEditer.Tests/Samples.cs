@@ -87,34 +87,29 @@ namespace XmlEditer.Tests
                     grid[c, r].Selected = true;
         }
 
-        static string TargetFolder;
-
         /// <summary>
-        /// Makes an executable stand-in at the place where Process.Start finds the target: an
-        /// absolute path as it is, a URL under a folder put first on the PATH (Mono runs what it
-        /// finds there). It records its own path when run; returns the record's file.
+        /// The record of a logging xdg-open that is put first on the PATH, so that no test reaches
+        /// the system's opener: one target a line.
         /// </summary>
-        public static string Target(string target)
+        static readonly string OpenerLog = MakeOpener();
+
+        static string MakeOpener()
         {
-            if (TargetFolder == null)
-            {
-                TargetFolder = NewDir();
-                Environment.SetEnvironmentVariable("PATH", TargetFolder + ":" + Environment.GetEnvironmentVariable("PATH"));
-            }
-            string script = Path.IsPathRooted(target) ? target : Path.Combine(TargetFolder, target.Replace("//", "/"));
-            string log = script + ".log";
-            Directory.CreateDirectory(Path.GetDirectoryName(script));
-            File.WriteAllText(script, "#!/bin/sh\necho \"$0\" > '" + log + "'\n");
+            string dir = NewDir();
+            string script = Path.Combine(dir, "xdg-open");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> '" + dir + "/opened.log'\n");
             System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-            return log;
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return Path.Combine(dir, "opened.log");
         }
 
-        /// <summary>Waits up to five seconds for a stand-in's record.</summary>
-        public static bool Ran(string log)
+        /// <summary>Waits up to five seconds for the opener to be handed this target.</summary>
+        public static bool Opened(string target)
         {
-            for (int i = 0; i < 50 && !File.Exists(log); i++)
-                Thread.Sleep(100);
-            return File.Exists(log);
+            for (int i = 0; i < 50; i++, Thread.Sleep(100))
+                if (File.Exists(OpenerLog) && File.ReadAllLines(OpenerLog).Contains(target))
+                    return true;
+            return false;
         }
     }
 }
