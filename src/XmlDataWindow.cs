@@ -374,6 +374,16 @@ namespace XmlEditer
                 this.Text = this.Text + " *";
                 this.ChangeData = true;
             }
+            SetFileLinkCell(grid, e);
+            grid.Refresh();
+
+        }
+
+        /// <summary>
+        /// ファイルリンクセルか判定して設定する。
+        /// </summary>
+        private void SetFileLinkCell(XmlGridView grid, DataGridViewCellEventArgs e)
+        {
             //ファイルリンクセルか
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
@@ -392,8 +402,6 @@ namespace XmlEditer
                         cell.FileLinkCell = false;
                 }
             }
-            grid.Refresh();
-
         }
 
         private void XgvViewer_CellLeave(object sender, DataGridViewCellEventArgs e)
@@ -459,6 +467,9 @@ namespace XmlEditer
             // A null cell with empty text is left alone, so selecting an empty cell does not turn
             // null into "".
             if (selectCell[selectCell.Count - 1].Value == null && String.IsNullOrEmpty(TbxCellData.Text))
+                return;
+            // Mono marks an equal value as changed, so only a different text is written back.
+            if (Equals(selectCell[selectCell.Count - 1].Value, this.TbxCellData.Text))
                 return;
             //現在選択しているセルにテキストボックス内容を反映します。
             selectCell[selectCell.Count - 1].Value = this.TbxCellData.Text;
@@ -943,6 +954,7 @@ namespace XmlEditer
                         viewCell.Style.WrapMode = cells[x, y].WrapMode ? DataGridViewTriState.True : DataGridViewTriState.False;
                         viewCell.Value = cells[x, y].Value;
                         viewCell.CommentRow = cells[x, y].CommentRow;
+                        SetFileLinkCell(XgvViewer, new DataGridViewCellEventArgs(x, y));
                         //コメント行だった場合、残りの列はチェックしない
                         if (cells[x, y].CommentRow)
                             break;

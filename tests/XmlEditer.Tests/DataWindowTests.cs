@@ -49,8 +49,10 @@ namespace XmlEditer.Tests
             Ui.Run(() =>
             {
                 var box = Ui.Field<TextBox>(Window, "TbxCellData");
+                GridView.CurrentCell = GridView[1, 0];
                 GridView.CurrentCell = GridView[0, 2];
                 Assert.Equal("n2", box.Text);
+                Assert.Equal("Sample.fxml", Window.Text);
                 box.Text = "typed";
                 Assert.Equal("typed", GridView[0, 2].Value);
                 Assert.Equal("Sample.fxml *", Window.Text);

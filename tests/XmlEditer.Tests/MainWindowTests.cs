@@ -344,16 +344,21 @@ namespace XmlEditer.Tests
         [Fact]
         public void J13_FileLinkShowsFullPathOrFileName()
         {
-            var main = Ui.StartMain();
+            SettingsData.BootWindow = false;
+            string file = WriteFxml("file.txt", "x");
+            Ui.Answer(Ui.Reply(DialogResult.No));
+            var main = Ui.StartMain(WriteFxml(text: Fxml.Replace(">n1<", ">" + file + "<")));
             Ui.Run(() =>
             {
                 var grid = Grid(OnlyWindow(main));
-                grid[0, 0].Value = "/some/folder/file.txt";
-                Assert.Equal("/some/folder/file.txt", grid[0, 0].FormattedValue);
+                Assert.Equal(file, grid[0, 0].FormattedValue);
+                Assert.Equal(Color.Blue, grid[0, 0].Style.ForeColor);
                 Click(main, "FileLink_FileName");
                 Assert.Equal("file.txt", grid[0, 0].FormattedValue);
                 Assert.False(Ui.Field<ToolStripMenuItem>(main, "FileLink_FullPath").Checked);
+                Ui.Call(OnlyWindow(main), "XgvViewer_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
             });
+            Assert.True(Opened(file));
             Assert.Contains("FileLink=FileName", File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "Settings.ini"));
         }
 
