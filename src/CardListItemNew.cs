@@ -78,8 +78,7 @@ namespace XmlEditer {
       foreach (string key in lstPara) {
         var ctrl = new CardListItemNewChild();
         ctrl.ItemName = string.Format(ItemNameFmt, name, LstItem.Count + 1, key);
-        // Children stack downward at (44 + 3) = 47 px steps: the child height plus its bottom
-        // margin.
+        // Children stack downward by the child height plus its bottom margin.
         ctrl.Location = new System.Drawing.Point(0, (ctrl.Height + ctrl.Margin.Bottom) * LstItem.Count);
         ctrl.ChangeItemData += new Delegate.ChangeItemDataDelegate(TextChange);
         this.PnlChildren.Controls.Add(ctrl);
@@ -92,8 +91,8 @@ namespace XmlEditer {
         // event.
         LstItem[i].ItemValue = lstValue[i];
       }
-      // The height is 47 px per child, matching the stacking step above.
-      this.Size = new System.Drawing.Size(this.Size.Width, 47 * LstItem.Count);
+      // The height is one stacking step above per child.
+      this.Size = new System.Drawing.Size(this.Size.Width, LstItem.Count == 0 ? 0 : (LstItem[0].Height + LstItem[0].Margin.Bottom) * LstItem.Count);
     }
 
     /// <summary>子供のサイズ変更</summary>

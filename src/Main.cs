@@ -625,10 +625,9 @@ namespace XmlEditer
                             List<List<Common.CellData>> bodyList = new List<List<Common.CellData>>();
                             while (sr.Peek() >= 0)
                             {
-                                // Lines are split on every comma, with no handling of quotes, so a
-                                // quoted field that contains a comma becomes several cells. The
-                                // file is read as Shift_JIS whatever its real encoding.
-                                string[] dataList = sr.ReadLine().Split(',');
+                                // Each line is split as CSV, quoted fields included. The file is
+                                // read as Shift_JIS whatever its real encoding.
+                                string[] dataList = CsvSplit(sr.ReadLine());
                                 // Only the first line can become the header, and only when the
                                 // user answered Yes. Otherwise column stays null and every line,
                                 // the first included, goes into the body.
@@ -696,6 +695,32 @@ namespace XmlEditer
         private string[] CsvSplit(string line)
         {
             List<string> lineList = new List<string>();
+            StringBuilder field = new StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                char c = line[i];
+                if (quoted)
+                {
+                    //"" は " 一文字、それ以外の " で引用終了
+                    if (c != '"')
+                        field.Append(c);
+                    else if (i + 1 < line.Length && line[i + 1] == '"')
+                        field.Append(line[++i]);
+                    else
+                        quoted = false;
+                }
+                else if (c == '"')
+                    quoted = true;
+                else if (c == ',')
+                {
+                    lineList.Add(field.ToString());
+                    field.Clear();
+                }
+                else
+                    field.Append(c);
+            }
+            lineList.Add(field.ToString());
             return lineList.ToArray();
         }
 

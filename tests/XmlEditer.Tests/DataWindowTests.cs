@@ -208,7 +208,9 @@ namespace XmlEditer.Tests
                 var card = Assert.Single(Window.OwnedForms.OfType<DataCard>());
                 var fields = Ui.Field<FlowLayoutPanel>(card, "FlpData").Controls;
                 Assert.IsType<CardItem>(fields[0]);
-                Assert.IsType<CardListItemNew>(fields[1]);
+                var listBoxes = Ui.Field<Panel>(fields[1], "PnlChildren");
+                Assert.Equal(2, listBoxes.Controls.Count);
+                Assert.All(listBoxes.Controls.Cast<Control>(), child => Assert.True(child.Bottom <= listBoxes.ClientSize.Height));
                 Assert.IsType<CardComboItem>(fields[2]);
                 ((CardItem)fields[0]).ItemValue = "edited";
                 Assert.Equal("edited", GridView[0, 0].Value);

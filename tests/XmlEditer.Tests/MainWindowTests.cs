@@ -199,7 +199,8 @@ namespace XmlEditer.Tests
         {
             SettingsData.BootWindow = false;
             string csv = Path.Combine(NewDir(), "in.csv");
-            File.WriteAllText(csv, "名前,値\r\nあ,1\r\nい,2\r\n", Encoding.GetEncoding("Shift_JIS"));
+            // As File > Export > CSV writes them: quoted fields hold a comma and a quote.
+            File.WriteAllText(csv, "名前,値\r\nあ,\"a,\"\"b\"\"\"\r\nい,2\r\n", Encoding.GetEncoding("Shift_JIS"));
             var main = Ui.StartMain();
             Ui.Answer(Ui.PickFile(csv), Ui.Reply(DialogResult.Yes));
             Ui.Run(() => Click(main, "Inport_Csv"));
@@ -208,6 +209,7 @@ namespace XmlEditer.Tests
                 var grid = Grid(OnlyWindow(main));
                 Assert.Equal("名前", grid.Columns[0].HeaderText);
                 Assert.Equal("値", grid.Columns[1].HeaderText);
+                Assert.Equal("a,\"b\"", grid[1, 0].Value);
                 Assert.Equal("い", grid[0, 1].Value);
                 Assert.Equal("2", grid[1, 1].Value);
             });
