@@ -70,12 +70,12 @@ namespace XmlEditer
             //データリスト初期化
             this.DtDataList = new DataTable();
             this.DtDataList.Columns.Add("Parameter", typeof(string));
-            this.DgvDataListParameter.DataSource = this.DtDataList;
+            this.ShowList(this.DgvDataListParameter, this.DtDataList);
 
             //データリスト(コンボ表示)初期化
             this.DtComboList = new DataTable();
             this.DtComboList.Columns.Add("Parameter", typeof(string));
-            this.DgvComboList.DataSource = this.DtComboList;
+            this.ShowList(this.DgvComboList, this.DtComboList);
 
             //変更前種別取得
             if (this.XmlGrid.Columns[this.ColumnIndex] is XmlGridViewColumn) 
@@ -109,6 +109,8 @@ namespace XmlEditer
             // Owner is assumed to be an XmlDataWindow. The list and column-change calls below use
             // w without a null check.
             XmlDataWindow w = this.Owner as XmlDataWindow;
+            this.ReadList(this.DgvDataListParameter, this.DtDataList);
+            this.ReadList(this.DgvComboList, this.DtComboList);
 
             //カラム名XMLタグチェック
             if (!this.CheckColumnName(this.TbxColumnText.Text))
@@ -384,6 +386,7 @@ namespace XmlEditer
                             this.DtDataList.Rows.Add(dr);
                         }
                     }
+                    this.ShowList(this.DgvDataListParameter, this.DtDataList);
                     break;
 
                 case EnumColumnType.ComboList:
@@ -404,6 +407,7 @@ namespace XmlEditer
                             this.DtComboList.Rows.Add(dr);
                         }
                     }
+                    this.ShowList(this.DgvComboList, this.DtComboList);
                     break;
 
                 default:
@@ -427,6 +431,42 @@ namespace XmlEditer
 
             // This method always returns true.
             return true;
+        }
+
+        /// <summary>
+        /// パラメーター一覧を表示する。Monoは結合したDataTableへの行追加を誤るため、結合せずに行を写す。
+        /// </summary>
+        private void ShowList(DataGridView grid, DataTable table)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                grid.DataSource = table;
+                return;
+            }
+            if (grid.ColumnCount == 0)
+                grid.Columns.Add("Parameter", "Parameter");
+            grid.Rows.Clear();
+            foreach (DataRow dr in table.Rows)
+                grid.Rows.Add(dr["Parameter"]);
+        }
+
+        /// <summary>
+        /// 入力中のパラメーターを確定し、一覧の内容をDataTableへ反映する。
+        /// </summary>
+        private void ReadList(DataGridView grid, DataTable table)
+        {
+            grid.EndEdit();
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                this.BindingContext[table].EndCurrentEdit();
+                return;
+            }
+            table.Clear();
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if (!row.IsNewRow)
+                    table.Rows.Add(row.Cells[0].Value);
+            }
         }
 
         /// <summary>

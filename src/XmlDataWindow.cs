@@ -116,6 +116,13 @@ namespace XmlEditer
             InitializeComponent();
 
             this.XgvViewer.InitView();
+            // Mono raises CellMouseClick and CellDoubleClick for body cells only, so header clicks
+            // are handed to them here.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.XgvViewer.MouseClick += XgvViewer_HeaderMouseClick;
+                this.XgvViewer.MouseDoubleClick += XgvViewer_HeaderMouseClick;
+            }
 
             //親フォーム設定
             this.ParentWindow = main;
@@ -308,6 +315,17 @@ namespace XmlEditer
                         SendKeys.Send("{F4}");
                     this.Focus();
                 }
+        }
+
+        private void XgvViewer_HeaderMouseClick(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = XgvViewer.HitTest(e.X, e.Y);
+            if (hit.Type != DataGridViewHitTestType.RowHeader && hit.Type != DataGridViewHitTestType.ColumnHeader)
+                return;
+            if (e.Clicks == 2)
+                XgvViewer_CellDoubleClick(sender, new DataGridViewCellEventArgs(hit.ColumnIndex, hit.RowIndex));
+            else
+                XgvViewer_CellMouseClick(sender, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X, e.Y, e));
         }
 
         private void XgvViewer_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

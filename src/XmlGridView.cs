@@ -841,6 +841,20 @@ namespace XmlEditer
             return ret;
         }
 
+        /// <summary>
+        /// Mono lets a key's release (WM_KEYUP) start editing the current cell as .NET does only on
+        /// a press, so a shortcut's release would open the cell with its old text: here a release
+        /// only raises KeyUp.
+        /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            if (m.Msg != 0x0101 || this.IsCurrentCellInEditMode)
+                return base.ProcessKeyEventArgs(ref m);
+            KeyEventArgs e = new KeyEventArgs((Keys)m.WParam.ToInt32() | Control.ModifierKeys);
+            this.OnKeyUp(e);
+            return e.Handled;
+        }
+
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
             bool ret = true;

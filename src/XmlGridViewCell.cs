@@ -28,5 +28,12 @@ namespace XmlEditer {
       cell.CutCell = this.CutCell;
       return cell;
     }
+
+    /// <summary>Ctrl、Altを含むキーでは編集を開始しない（Monoはショートカットでも編集を開始する）</summary>
+    /// <param name="e">キー</param>
+    /// <returns>編集を開始するか</returns>
+    public override bool KeyEntersEditMode(KeyEventArgs e) {
+      return !e.Control && !e.Alt && base.KeyEntersEditMode(e);
+    }
   }
 }

@@ -109,16 +109,21 @@ namespace XmlEditer.Tests
         {
             Ui.Run(() =>
             {
-                // Hidden, the grid skips the repaint that every changed cell asks for.
-                Window.Hide();
                 Select(GridView, 0, 0, 1, 0);
                 GridView[0, 2].Selected = true;
                 GridView[1, 2].Selected = true;
                 Press(Keys.Control | Keys.C);
                 GridView[0, 3].Value = "r3";
-                GridView.ClearSelection();
-                GridView.Rows[3].Selected = true;
-                Click(Window, "InsertToolStripMenuItem");
+            });
+            // A right-click on the row header opens the row menu.
+            ClickOn(GridView, () => GridView.GetCellDisplayRectangle(-1, 3, false), "click 3");
+            var menu = Ui.Field<ContextMenuStrip>(Window, "CmsRowRightClick");
+            Assert.True(Ui.Run(() => menu.Visible));
+            ClickOn(menu, () => Ui.Field<ToolStripItem>(Window, "InsertToolStripMenuItem").Bounds);
+            Ui.Run(() =>
+            {
+                // Hidden, the grid skips the repaint that every changed cell asks for.
+                Window.Hide();
                 Assert.Equal(new object[] { "n1", "n2", "r3" }, new[] { GridView[0, 3].Value, GridView[0, 4].Value, GridView[0, 5].Value });
                 Assert.Equal("a,b", GridView[1, 3].Value);
                 Assert.Equal(500, GridView.RowCount);
@@ -170,31 +175,40 @@ namespace XmlEditer.Tests
         }
 
         [Fact]
-        public void J25_ColumnDialogMakesADataListColumnAndMovesOn()
+        public void J25_ColumnDialogMakesComboAndDataListColumnsFromTypedLists()
         {
-            string nextHeader = null;
-            Ui.Answer(dialog =>
+            // Left to the mouse and keys, as a user works it; leaving a column without a valid
+            // name is refused.
+            Ui.Answer(Ui.User, Ui.Reply(DialogResult.OK));
+            ClickOn(GridView, () => GridView.GetCellDisplayRectangle(3, -1, false), "click --repeat 2 --delay 80 1");
+            var dialog = Ui.Run(() => Assert.Single(Application.OpenForms.OfType<SetColumnHeaderTextForm>()));
+            Action<string, string, string> typeList = (name, button, list) =>
             {
-                Ui.Field<TextBox>(dialog, "TbxColumnText").Text = "Parts";
-                Click(dialog, "BtnListColumn");
-                var list = Ui.Field<DataTable>(dialog, "DtDataList");
-                list.Rows.Add("p");
-                list.Rows.Add("q");
-                Click(dialog, "BtnNext");
-                nextHeader = Ui.Field<TextBox>(dialog, "TbxColumnText").Text;
-                // Leaving a column without a valid name is refused.
-                Ui.Answer(Ui.Reply(DialogResult.OK));
-                Click(dialog, "BtnClose");
-                dialog.Close();
-            });
+                ClickOn(Ui.Field<Control>(dialog, "TbxColumnText"));
+                Xdo("type " + name);
+                ClickOn(Ui.Field<Control>(dialog, button));
+                var grid = Ui.Field<DataGridView>(dialog, button == "BtnComboColumn" ? "DgvComboList" : "DgvDataListParameter");
+                ClickOn(grid, () => grid.GetCellDisplayRectangle(0, 0, false));
+                foreach (string value in list.Split(','))
+                {
+                    Xdo("type " + value);
+                    Xdo("key Return");
+                }
+            };
+            typeList("Fruit", "BtnComboColumn", "a,b,c");
+            ClickOn(Ui.Field<Control>(dialog, "BtnNext"));
+            Assert.Equal("", Ui.Run(() => Ui.Field<TextBox>(dialog, "TbxColumnText").Text));
+            ClickOn(Ui.Field<Control>(dialog, "BtnClose"));
+            typeList("Size", "BtnListColumn", "w,h,d");
+            ClickOn(Ui.Field<Control>(dialog, "BtnClose"));
             Ui.Run(() =>
             {
-                Ui.Call(Window, "XgvViewer_CellDoubleClick", GridView, new DataGridViewCellEventArgs(3, -1));
-                Assert.IsType<XmlGridViewDataListColumn>(GridView.Columns[3]);
-                Assert.Equal("Parts", GridView.Columns[3].HeaderText);
-                Assert.Equal(new[] { "p", "q" }, Window.GetColumnDataKeyList("Parts"));
+                Assert.False(dialog.Visible);
+                Assert.IsType<XmlGridViewComboColumn>(GridView.Columns[3]);
+                Assert.IsType<XmlGridViewDataListColumn>(GridView.Columns[4]);
+                Assert.Equal(new[] { "a", "b", "c" }, Window.GetColumnComboList("Fruit"));
+                Assert.Equal(new[] { "w", "h", "d" }, Window.GetColumnDataKeyList("Size"));
             });
-            Assert.Equal("", nextHeader);
             Assert.Contains(Ui.Seen, s => s.StartsWith("エラー|XMLの名前として使えない列名です。"));
         }
 

@@ -313,7 +313,15 @@ namespace XmlEditer.Tests
                 grid.CurrentCell = grid[0, 0];
                 Click(window, "DeleteColumnToolStripMenuItem");
                 Assert.Equal("r0", grid[0, 0].Value);
+                grid[1, 1].Value = "m2";
+                grid[2, 1].Value = "t2";
             });
+            // Keys as a user presses them: the shortcut starts no edit that a click then writes back.
+            var view = Ui.Run(() => Grid(OnlyWindow(main)));
+            ClickOn(view, () => view.GetCellDisplayRectangle(1, 1, false));
+            Xdo("key ctrl+shift+d");
+            ClickOn(view, () => view.GetCellDisplayRectangle(0, 4, false));
+            Ui.Run(() => Assert.Equal("t2", view[1, 1].Value));
         }
 
         [Fact]

@@ -251,7 +251,7 @@ namespace XmlEditer.Tests
                 }
                 name.Text = "Parts";
                 Ui.Call(form, "BtnListColumn_Click", null, EventArgs.Empty);
-                var list = Ui.Field<DataTable>(form, "DtDataList");
+                var list = Ui.Field<DataGridView>(form, "DgvDataListParameter");
                 Ui.Answer(Ui.Reply(DialogResult.OK));
                 Ui.Call(form, "Btn_Click", close, EventArgs.Empty);
                 list.Rows.Add("p");

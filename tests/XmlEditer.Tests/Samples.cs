@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -85,6 +86,25 @@ namespace XmlEditer.Tests
             for (int r = row1; r <= row2; r++)
                 for (int c = column1; c <= column2; c++)
                     grid[c, r].Selected = true;
+        }
+
+        /// <summary>Moves the mouse or presses keys through xdotool, as a user does, and gives the
+        /// program time to take them.</summary>
+        public static void Xdo(string args)
+        {
+            System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+            Thread.Sleep(300);
+        }
+
+        /// <summary>Clicks (or as "how" says) the middle of an area of a control, by default all of it.</summary>
+        public static void ClickOn(Control control, Func<Rectangle> area = null, string how = "click 1")
+        {
+            Point point = Ui.Run(() =>
+            {
+                Rectangle r = area == null ? control.ClientRectangle : area();
+                return control.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+            });
+            Xdo("mousemove " + point.X + " " + point.Y + " " + how);
         }
 
         /// <summary>

@@ -79,7 +79,8 @@ namespace XmlEditer.Tests
                     Seen.Add("unanswered");
                     dialog.DialogResult = DialogResult.Cancel;
                 }
-                Answered.Remove(dialog);
+                if (answer != User)
+                    Answered.Remove(dialog);
             }));
         }
 
@@ -115,6 +116,9 @@ namespace XmlEditer.Tests
             foreach (var answer in answers)
                 Answers.Enqueue(answer);
         }
+
+        /// <summary>Leaves the dialog to the mouse and keys of xdotool (Samples.Xdo).</summary>
+        public static readonly Action<Form> User = dialog => { };
 
         /// <summary>Answers a message box or closes a dialog with this result.</summary>
         public static Action<Form> Reply(DialogResult result)
