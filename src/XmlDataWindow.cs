@@ -117,9 +117,11 @@ namespace XmlEditer
 
             this.XgvViewer.InitView();
             // Mono raises CellMouseClick and CellDoubleClick for body cells only, so header clicks
-            // are handed to them here.
+            // are handed to them here. It also makes the BindingContext on first use, which
+            // rebinds the grid and ends the edit of the first combo cell: it is made here.
             if (Type.GetType("Mono.Runtime") != null)
             {
+                this.BindingContext = new BindingContext();
                 this.XgvViewer.MouseClick += XgvViewer_HeaderMouseClick;
                 this.XgvViewer.MouseDoubleClick += XgvViewer_HeaderMouseClick;
             }
@@ -312,7 +314,11 @@ namespace XmlEditer
                     if ((grid[0, e.RowIndex] is XmlGridViewCell) && ((XmlGridViewCell)grid[0, e.RowIndex]).CommentRow)
                         return;
                     if (grid[e.ColumnIndex,e.RowIndex] is XmlGridViewComboCell)
-                        SendKeys.Send("{F4}");
+                        // Mono's SendKeys types "{F4}" as a character: its list is opened directly.
+                        if (Type.GetType("Mono.Runtime") == null)
+                            SendKeys.Send("{F4}");
+                        else if (grid.BeginEdit(false))
+                            ((ComboBox)grid.EditingControl).DroppedDown = true;
                     this.Focus();
                 }
         }
@@ -498,6 +504,9 @@ namespace XmlEditer
                 this.CellEditControl = (DataGridViewTextBoxEditingControl)e.Control;
                 this.CellEditControl.ContextMenuStrip = this.CmsCellRightClick;
             }
+            // Mono's combo selects the first item of its list when editing starts.
+            else if (e.Control is ComboBox && Type.GetType("Mono.Runtime") != null)
+                ((ComboBox)e.Control).SelectedItem = XgvViewer.CurrentCell.Value;
         }
         private void ChangeSellColor_Click(object sender, EventArgs e)
         {

@@ -354,17 +354,19 @@ namespace XmlEditer.Tests
         }
 
         [Fact]
-        public void J32_ComboCellsOfferTheColumnsList()
+        public void J32_ComboCellsOpenTheColumnsListKeepTheValueAndTakeAPick()
         {
-            // Mono's DataGridView ends a combo cell's edit as soon as its drop-down binds, so the
-            // pick is made on the cell; the list is the one the column dialog and the file set.
+            ClickOn(GridView, () => GridView.GetCellDisplayRectangle(2, 2, false));
             Ui.Run(() =>
             {
-                var cell = (XmlGridViewComboCell)GridView[2, 0];
-                Assert.Equal(new[] { "x", "y" }, (System.Collections.Generic.List<string>)cell.DataSource);
-                cell.Value = "y";
-                Assert.Equal("y", cell.FormattedValue);
+                var list = (ComboBox)GridView.EditingControl;
+                Assert.True(list.DroppedDown);
+                Assert.Equal(new[] { "x", "y" }, list.Items.Cast<string>());
+                Assert.Equal("y", list.SelectedItem);
             });
+            Xdo("key Up Return");
+            ClickOn(GridView, () => GridView.GetCellDisplayRectangle(0, 4, false));
+            Ui.Run(() => Assert.Equal(new object[] { "x", "x" }, new[] { GridView[2, 0].Value, GridView[2, 2].Value }));
         }
     }
 }
