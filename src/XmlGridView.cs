@@ -669,12 +669,25 @@ namespace XmlEditer
             }
         }
         /// <summary>
+        /// Set between BeginControlUpdate and EndControlUpdate. Mono's grid does not take
+        /// WM_SETREDRAW, so Refresh paints nothing then, as on Windows.
+        /// </summary>
+        private bool RedrawStopped;
+
+        public override void Refresh()
+        {
+            if (!this.RedrawStopped)
+                base.Refresh();
+        }
+
+        /// <summary>
         /// WM_SETREDRAW with wParam 0 stops painting until EndControlUpdate sends 1 and
         /// invalidates. Every call here must be paired with EndControlUpdate, or the grid stays
         /// frozen. Errors are only logged.
         /// </summary>
         public void BeginControlUpdate()
         {
+            this.RedrawStopped = true;
             try
             {
                 NativeMethods.CallSendMessage(new HandleRef(this, this.Handle), XmlGridView.WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
@@ -686,6 +699,7 @@ namespace XmlEditer
         }
         public void EndControlUpdate()
         {
+            this.RedrawStopped = false;
             try
             {
                 NativeMethods.CallSendMessage(new HandleRef(this, this.Handle), XmlGridView.WM_SETREDRAW, new IntPtr(1), IntPtr.Zero);

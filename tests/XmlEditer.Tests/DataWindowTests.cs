@@ -122,8 +122,6 @@ namespace XmlEditer.Tests
             ClickOn(menu, () => Ui.Field<ToolStripItem>(Window, "InsertToolStripMenuItem").Bounds);
             Ui.Run(() =>
             {
-                // Hidden, the grid skips the repaint that every changed cell asks for.
-                Window.Hide();
                 Assert.Equal(new object[] { "n1", "n2", "r3" }, new[] { GridView[0, 3].Value, GridView[0, 4].Value, GridView[0, 5].Value });
                 Assert.Equal("a,b", GridView[1, 3].Value);
                 Assert.Equal(500, GridView.RowCount);

@@ -280,6 +280,16 @@ namespace XmlEditer.Tests
                 Assert.Equal("", grid[0, 0].Value);
                 Ui.Press(window, Keys.Control | Keys.Z);
                 Assert.Equal("two", grid[0, 0].Value);
+
+                grid[0, 1].Value = "r1";
+                grid[0, 2].Value = "r2";
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                Ui.Press(window, Keys.Control | Keys.D);
+                Ui.Press(window, Keys.Control | Keys.Z);
+                Assert.Equal(new object[] { "r1", "r2" }, new[] { grid[0, 1].Value, grid[0, 2].Value });
+                Ui.Press(window, Keys.Control | Keys.Y);
+                Assert.Equal("r2", grid[0, 1].Value);
             });
         }
 
