@@ -35,5 +35,12 @@ namespace XmlEditer {
     public override bool KeyEntersEditMode(KeyEventArgs e) {
       return !e.Control && !e.Alt && base.KeyEntersEditMode(e);
     }
+
+    /// <summary>Monoは変更のない編集も確定するため、表示値のままなら元の値を返す（ファイル名表示のリンクを保つ）</summary>
+    public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter) {
+      if (System.Type.GetType("Mono.Runtime") != null && Equals(formattedValue, this.FormattedValue))
+        return this.Value;
+      return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+    }
   }
 }

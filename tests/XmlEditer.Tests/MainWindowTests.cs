@@ -376,6 +376,11 @@ namespace XmlEditer.Tests
                 Click(main, "FileLink_FileName");
                 Assert.Equal("file.txt", grid[0, 0].FormattedValue);
                 Assert.False(Ui.Field<ToolStripMenuItem>(main, "FileLink_FullPath").Checked);
+                // An edit left unchanged keeps the path behind the file name.
+                grid.CurrentCell = grid[0, 0];
+                grid.BeginEdit(true);
+                grid.EndEdit();
+                Assert.Equal(file, grid[0, 0].Value);
                 Ui.Call(OnlyWindow(main), "XgvViewer_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
             });
             Assert.True(Opened(file));
