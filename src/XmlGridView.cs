@@ -371,8 +371,31 @@ namespace XmlEditer
             this.Columns[e.ColumnIndex].Selected = true;
         }
 
+        /// <summary>
+        /// Mono's mouse-down clears the old selection cell by cell and raises SelectionChanged for
+        /// each, so a click after a column selection scanned the whole grid hundreds of times.
+        /// There the changes of one mouse-down are raised once, as .NET does.
+        /// </summary>
+        private bool MouseSelecting;
+        private bool SelectionChangedPending;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            this.MouseSelecting = Type.GetType("Mono.Runtime") != null;
+            base.OnMouseDown(e);
+            this.MouseSelecting = false;
+            if (this.SelectionChangedPending)
+            {
+                this.SelectionChangedPending = false;
+                this.OnSelectionChanged(EventArgs.Empty);
+            }
+        }
+
         protected override void OnSelectionChanged(EventArgs e)
         {
+            this.SelectionChangedPending = this.MouseSelecting;
+            if (this.MouseSelecting)
+                return;
             base.OnSelectionChanged(e);
             // The whole grid is repainted because block outlines depend on neighbouring cells, and
             // the base control repaints only the cells whose selection changed.
