@@ -692,6 +692,28 @@ namespace XmlEditer
             }
         }
         /// <summary>
+        /// Mono's text cells lay out whole lines only, in the cell less 4 px, and draw no text when
+        /// that is lower than the font's height and 1 px, as rows at 75 % zoom and less are.
+        /// There the text part is laid out a line high about the same middle and clipped to the
+        /// cell, as .NET clips it.
+        /// </summary>
+        internal static void PaintCell(Graphics graphics, Rectangle cellBounds, Font font, DataGridViewPaintParts paintParts, Action<Rectangle, DataGridViewPaintParts> paint)
+        {
+            int lack = font.Height + 5 - cellBounds.Height;
+            if (Type.GetType("Mono.Runtime") == null || lack <= 0 || (paintParts & DataGridViewPaintParts.ContentForeground) == 0)
+            {
+                paint(cellBounds, paintParts);
+                return;
+            }
+            paint(cellBounds, paintParts & ~DataGridViewPaintParts.ContentForeground);
+            System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
+            graphics.IntersectClip(new Rectangle(cellBounds.X, cellBounds.Y, cellBounds.Width - 1, cellBounds.Height - 1));
+            cellBounds.Inflate(0, lack);
+            paint(cellBounds, DataGridViewPaintParts.ContentForeground);
+            graphics.Restore(state);
+        }
+
+        /// <summary>
         /// Set between BeginControlUpdate and EndControlUpdate. Mono's grid does not take
         /// WM_SETREDRAW, so Refresh paints nothing then, as on Windows.
         /// </summary>

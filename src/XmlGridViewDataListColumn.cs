@@ -60,6 +60,11 @@ namespace XmlEditer {
       return cell;
     }
 
+    /// <summary>描画（Monoでは行の低いセルの文字をXmlGridView.PaintCellで描く）</summary>
+    protected override void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle clipBounds, System.Drawing.Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts) {
+      XmlGridView.PaintCell(graphics, cellBounds, cellStyle.Font, paintParts, (bounds, parts) => base.Paint(graphics, clipBounds, bounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, parts));
+    }
+
     /// <summary>EditingControl初期化処理</summary>
     /// <param name="rowIndex">Rowのインデックス</param>
     /// <param name="initialFormattedValue">その他の値</param>
