@@ -332,6 +332,15 @@ namespace XmlEditer.Tests
             Xdo("key ctrl+shift+d");
             ClickOn(view, () => view.GetCellDisplayRectangle(0, 4, false));
             Ui.Run(() => Assert.Equal("t2", view[1, 1].Value));
+            // A click after the column menu leaves the clicked cell alone selected and shown.
+            ClickOn(view, () => view.GetCellDisplayRectangle(2, -1, false), "click 3");
+            Xdo("key Escape");
+            ClickOn(view, () => view.GetCellDisplayRectangle(1, 1, false));
+            Ui.Run(() =>
+            {
+                Assert.Single(view.SelectedCells);
+                Assert.Equal("t2", Ui.Field<TextBox>(OnlyWindow(main), "TbxCellData").Text);
+            });
         }
 
         [Fact]
