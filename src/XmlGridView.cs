@@ -700,7 +700,7 @@ namespace XmlEditer
         internal static void PaintCell(Graphics graphics, Rectangle cellBounds, Font font, DataGridViewPaintParts paintParts, Action<Rectangle, DataGridViewPaintParts> paint)
         {
             int lack = font.Height + 5 - cellBounds.Height;
-            if (Type.GetType("Mono.Runtime") == null || lack <= 0 || (paintParts & DataGridViewPaintParts.ContentForeground) == 0)
+            if (lack <= 0 || (paintParts & DataGridViewPaintParts.ContentForeground) == 0 || Type.GetType("Mono.Runtime") == null)
             {
                 paint(cellBounds, paintParts);
                 return;
