@@ -287,17 +287,21 @@ namespace XmlEditer
 		/// </summary>
 		private void NextSearch_Range(EnumSearchMode mode, DataGridViewSelectedCellCollection cells, string check, string perm = "")
 		{
-			// Always scans the selection from index 0 and never moves the current cell, so
-			// repeated clicks stop at the same first match.
+			// Scans the selection in reading order from the current cell (search one past it, replace
+			// on it) and wraps; a match becomes the current cell and the selection stays.
+			DataGridViewCell[] sorted = GridView.SortColumnSelectedCells();
+			int start = System.Math.Max(0, System.Array.IndexOf(sorted, GridView.CurrentCell) + (mode == EnumSearchMode.Search ? 1 : 0));
 			for (int i = 0; i < cells.Count; i++)
 			{
-				string cell = (cells[i].Value == null) ? string.Empty : cells[i].Value.ToString();
+				DataGridViewCell target = sorted[(start + i) % sorted.Length];
+				string cell = (target.Value == null) ? string.Empty : target.Value.ToString();
 				if (cell.IndexOf(check) != -1)
 				{
+					GridView.MoveCurrentCell(target);
 					if (mode == EnumSearchMode.Permutation)
 					{
 						string after = cell.Replace(check, perm);
-						cells[i].Value = after;
+						target.Value = after;
 					}
 					return;
 				}
@@ -566,6 +570,7 @@ namespace XmlEditer
 			this.TbxPermutationString.Name = "TbxPermutationString";
 			this.TbxPermutationString.Size = new Size(380, 19);
 			this.TbxPermutationString.TabIndex = 0;
+			this.TbxPermutationString.KeyPress += new KeyPressEventHandler(this.Tbx_KeyPress);
 			this.label2.AutoSize = true;
 			this.label2.Format = null;
 			this.label2.Location = new Point(6, 9);

@@ -767,9 +767,10 @@ namespace XmlEditer
 
                 foreach (XmlNode node in dataNode.ChildNodes)
                 {
-                    // Cell text is taken as InnerXml, so entity-escaped characters stay escaped.
-                    // The value must convert to the column's DataType, or the assignment throws.
-                    row[node.Name] = node.InnerXml;
+                    // Cell text is taken as InnerText, so escaped characters come back as written.
+                    // Empty text in a non-string column is null again; other text must convert to
+                    // the column's DataType, or the assignment throws.
+                    row[node.Name] = node.InnerText.Length == 0 && table.Columns[node.Name].DataType != typeof(string) ? (object)DBNull.Value : node.InnerText;
                     // Every cell needs a Color attribute; a missing one throws here.
                     colorRow[node.Name] = node.Attributes["Color"].Value;
                 }
@@ -802,13 +803,12 @@ namespace XmlEditer
                 foreach (XmlNode data in root.ChildNodes)
                 {
                     // Text children give their decoded value. Element children, such as Data
-                    // pieces, give their inner markup.
-                    string value = (data is XmlText) ? data.Value : data.InnerXml;
+                    // pieces, give their decoded text.
+                    string value = (data is XmlText) ? data.Value : data.InnerText;
 
-                    // Empty pieces are dropped from the join. Pieces "", "b" give "b", and "a",
-                    // "", "c" give "a,,c" only if the empty piece comes after a non-empty one,
-                    // because the check tests the accumulated text, not the piece.
-                    if (string.IsNullOrEmpty(text))
+                    // Every piece keeps its place: pieces "", "b" give ",b", and "a", "", "c"
+                    // give "a,,c".
+                    if (data == root.FirstChild)
                         text = value;
                     else
                         text = string.Join(sepa.ToString(), new string[] { text, value });

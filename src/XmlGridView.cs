@@ -527,6 +527,15 @@ namespace XmlEditer
             });
             return cellList.ToArray();
         }
+        /// <summary>
+        /// Makes the cell the current cell and keeps the selection; the grid is repainted, as Mono
+        /// does not redraw the moved current cell and row header.
+        /// </summary>
+        public void MoveCurrentCell(DataGridViewCell cell)
+        {
+            this.SetCurrentCellAddressCore(cell.ColumnIndex, cell.RowIndex, false, false, false);
+            this.Invalidate();
+        }
         public DataGridViewCell[] SortRowSelectedCells()
         {
             var cells = this.SelectedCells;

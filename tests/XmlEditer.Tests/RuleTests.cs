@@ -63,7 +63,7 @@ namespace XmlEditer.Tests
             cells[2, 0] = new Common.CellData(Color.White, Color.Black, "x", false, false);
             cells[0, 1] = new Common.CellData(Color.White, Color.Black, "note", false, true);
             cells[0, 2] = new Common.CellData(Color.Empty, Color.Empty, "n2", false, false);
-            cells[1, 2] = new Common.CellData(Color.White, Color.Black, "b", false, false);
+            cells[1, 2] = new Common.CellData(Color.White, Color.Black, ";a&<b", false, false);
             cells[2, 2] = new Common.CellData(Color.White, Color.Black, "y", false, false);
             var dataList = new Dictionary<string, Dictionary<string, string>> { { "Tags", new Dictionary<string, string> { { "a", "" }, { "b", "" } } } };
             var comboList = new Dictionary<string, List<string>> { { "Kind", new List<string> { "x", "y" } } };
@@ -89,6 +89,7 @@ namespace XmlEditer.Tests
             Assert.Equal("note", b[0, 1].Value);
             Assert.Equal(Color.White.ToArgb(), b[0, 2].BackColor.ToArgb());
             Assert.Equal(Color.Black.ToArgb(), b[0, 2].FontColor.ToArgb());
+            Assert.Equal(";a&<b", b[1, 2].Value);
             Assert.Equal(new[] { "a", "b" }, dl["Tags"].Keys);
             Assert.Equal(new[] { "x", "y" }, cl["Kind"]);
 
@@ -96,6 +97,25 @@ namespace XmlEditer.Tests
             Ui.Answer(Ui.Reply(DialogResult.OK));
             Assert.False(Ui.Run(() => XmlConverter.GetGridData(path, out info, out c, out r, out b, out dl, out cl)));
             Assert.Contains("ファイル形式エラー|ファイルを開けませんでした。", Ui.Seen);
+
+            // A bound grid's table: markup characters and an empty number come back as they were.
+            var table = new DataTable();
+            table.Columns.Add("Text");
+            table.Columns.Add("Count", typeof(int));
+            table.Rows.Add("a&<b", DBNull.Value);
+            Ui.Run(() =>
+            {
+                var form = new Form();
+                var view = new DataGridView { DataSource = table };
+                form.Controls.Add(view);
+                form.Show();
+                XmlConverter.ConvertDataGrid(view, "Table").Save(path);
+                form.Close();
+            });
+            string element;
+            DataTable loaded, colours;
+            XmlConverter.GetXmlData(path, out element, out loaded, out colours);
+            Assert.Equal(new object[] { "a&<b", DBNull.Value }, loaded.Rows[0].ItemArray);
         }
 
         [Fact]
@@ -216,7 +236,7 @@ namespace XmlEditer.Tests
         public void CsvImport_WithoutHeaderRowKeepsEveryLineAsData()
         {
             string csv = Path.Combine(NewDir(), "in.csv");
-            File.WriteAllText(csv, "a,b\r\nc,d\r\n", Encoding.GetEncoding("Shift_JIS"));
+            File.WriteAllText(csv, "a,b\r\nc,d\r\ne\r\n", Encoding.GetEncoding("Shift_JIS"));
             Main main;
             NewWindow(out main);
             Ui.Answer(Ui.PickFile(csv), Ui.Reply(DialogResult.No));
@@ -227,7 +247,13 @@ namespace XmlEditer.Tests
                 Assert.NotEqual("a", grid.Columns[0].HeaderText);
                 Assert.Equal("a", grid[0, 0].Value);
                 Assert.Equal("d", grid[1, 1].Value);
+                Assert.Equal("e", grid[0, 2].Value);
             });
+            // An empty file is refused with a message.
+            File.WriteAllText(csv, "");
+            Ui.Answer(Ui.PickFile(csv), Ui.Reply(DialogResult.No), Ui.Reply(DialogResult.OK));
+            Ui.Run(() => Click(main, "Inport_Csv"));
+            Assert.Contains("ファイル形式エラー|ファイルを開けませんでした。", Ui.Seen);
         }
 
         [Fact]
@@ -288,6 +314,12 @@ namespace XmlEditer.Tests
                 Select(grid, 0, 0, 5, 5);
                 Click(search, "BtnSearchAll");
                 Assert.Equal(2, Ui.Field<ListView>(search, "LstSearch").Items.Count);
+                // Find next moves through the selection and wraps, keeping it selected.
+                Click(search, "BtnSearchNext");
+                Assert.Equal(grid[0, 0], grid.CurrentCell);
+                Click(search, "BtnSearchNext");
+                Assert.Equal(grid[5, 5], grid.CurrentCell);
+                Assert.Equal(36, grid.SelectedCells.Count);
                 search.Close();
             });
             Assert.Contains("|検索対象が見つかりません。", Ui.Seen);
