@@ -49,12 +49,11 @@ namespace XmlEditer {
         List<string> lst = new List<string>();
         foreach (Control ctrl in this.PnlChildren.Controls) {
           var child = ctrl as CardListItemNewChild;
-          if (child != null && !string.IsNullOrEmpty(child.ItemValue)) {
+          if (child != null) {
             lst.Add(child.ItemValue);
           }
         }
-        // Empty child values are dropped before joining. With values "a", "", "c" and ',' the
-        // result is "a,c", so later values shift position when the text is split again.
+        // Empty child values keep their place, so "a", "", "c" with ',' give "a,,c".
         return string.Join(Separator.ToString(), lst.ToArray());
       }
     }

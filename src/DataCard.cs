@@ -208,8 +208,14 @@ namespace XmlEditer
             // Assumes the Owner is an XmlDataWindow; it is read for combo and list choices, and a
             // missing owner fails only for those field types.
             XmlDataWindow owner = (XmlDataWindow)this.Owner;
-            // The old field controls are cleared but not disposed.
+            // The old field controls are cleared and disposed. Mono hands keys typed before the new
+            // field takes focus to the old ones, so there they are kept.
+            Control[] oldItems = new Control[this.FlpData.Controls.Count];
+            this.FlpData.Controls.CopyTo(oldItems, 0);
             this.FlpData.Controls.Clear();
+            if (Type.GetType("Mono.Runtime") == null)
+                foreach (Control oldItem in oldItems)
+                    oldItem.Dispose();
             try
             {
                 foreach (Common.RowData data in rows)

@@ -20,8 +20,8 @@ namespace XmlEditer
         /// <returns>value</returns>
         public static string ShowListEditor(string value, char sepa, List<string> list)
         {
-            // Modal call; the result comes from a static field, so it holds the last dialog's
-            // outcome and is not safe for overlapping dialogs.
+            // Modal call; the result comes from a static field, set to the starting value when the
+            // dialog is made, so it is not safe for overlapping dialogs.
             DataListEdit edit = new DataListEdit(value, sepa, list);
             edit.ShowDialog();
             return ReturnString;
@@ -70,6 +70,7 @@ namespace XmlEditer
             // A snapshot of the starting rows, so Cancel returns the starting value without the
             // edits.
             DtBackup = DtValue.Copy();
+            ReturnString = GetString(DtBackup);
             DgvValue.DataSource = DtValue;
             DgvValue.Columns[0].Width = DgvValue.ClientSize.Width;
         }

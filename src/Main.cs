@@ -86,11 +86,11 @@ namespace XmlEditer
             List<string> loadFiles = new List<string>();
             foreach (var s in files)
             {
-                // Only absolute paths ending in ".fxml" are kept, and the extension check is
-                // case-sensitive. Relative arguments and ".FXML" are silently dropped.
+                // Only absolute paths ending in ".fxml", in any case, are kept. Relative arguments
+                // are silently dropped.
                 if (Path.IsPathRooted(s))
                 {
-                    if (Path.GetExtension(s) == ".fxml")
+                    if (Path.GetExtension(s).ToLowerInvariant() == ".fxml")
                     {
                         loadFiles.Add(s);
                     }
@@ -555,9 +555,9 @@ namespace XmlEditer
             }
             catch (Exception ex)
             {
-                // Any other failure is only logged and nothing is shown, so a file that cannot be
-                // read may simply produce no window.
+                // Any other failure is logged and shown as a format error, and no window opens.
                 Log.Write(Log.EnumLogType.Error, ex.ToString());
+                MessageBox.Show(LanguageData.GetLanguage("Txt_OpenFileError"), LanguageData.GetLanguage("Txt_FileFormatError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -652,9 +652,9 @@ namespace XmlEditer
                             }
                             // The array is indexed [column, row], so its first dimension is the
                             // cell count of the first body line. A file with no body lines makes
-                            // bodyList[0] throw, and the outer catch turns that into a false
-                            // return with only a log entry. Lines with fewer cells than the first
-                            // throw here too; extra cells on longer lines are dropped.
+                            // bodyList[0] throw, and the outer catch shows a format error. Lines
+                            // with fewer cells than the first get empty cells; extra cells on
+                            // longer lines are dropped.
                             body = new Common.CellData[bodyList[0].Count, bodyList.Count];
                             for (int i = 0; i < bodyList.Count; i++)
                             {
@@ -663,7 +663,7 @@ namespace XmlEditer
                                     // Rows of the CSV become the second index, so body[j, i] is
                                     // cell j of line i. For example, 3 lines of 4 cells give a 4 x
                                     // 3 array.
-                                    body[j, i] = bodyList[i][j];
+                                    body[j, i] = j < bodyList[i].Count ? bodyList[i][j] : new Common.CellData(Color.White, Color.Black, string.Empty, false, false);
                                 }
                             }
 
@@ -683,6 +683,7 @@ namespace XmlEditer
             {
                 result = false;
                 Log.Write(Log.EnumLogType.Error, ex.ToString());
+                MessageBox.Show(LanguageData.GetLanguage("Txt_OpenFileError"), LanguageData.GetLanguage("Txt_FileFormatError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return result;
         }
@@ -842,7 +843,7 @@ namespace XmlEditer
                 {
                     // Dropped files pass the same rooted ".fxml" filter as command-line files.
                     // Other files are ignored without notice.
-                    if (Path.GetExtension(file) == ".fxml")
+                    if (Path.GetExtension(file).ToLowerInvariant() == ".fxml")
                     {
                         this.LoadFile(file);
                     }

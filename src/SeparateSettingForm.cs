@@ -14,8 +14,8 @@ namespace XmlEditer
 		private Label label1;
 		private Button BtnOk;
 		/// <summary>
-		/// Static, so the result outlives the dialog instance; a call returns whatever the last OK
-		/// press stored, or '\0' before any.
+		/// Static, so the result outlives the dialog instance; it starts as the dialog's initial
+		/// separator, so closing without OK or with an empty box keeps it.
 		/// </summary>
 		private static char ReturnSeparate;
 
@@ -26,6 +26,7 @@ namespace XmlEditer
 		{
 			this.InitializeComponent();
 			this.TbxSepa.Text = sepa.ToString();
+			ReturnSeparate = sepa;
 		}
 
 		/// <summary>
@@ -35,8 +36,9 @@ namespace XmlEditer
 		{
 			SeparateSettingForm sat = new SeparateSettingForm(sepa);
 			sat.ShowDialog();
-			// ShowDialog blocks until the form closes, so the value read here was set by
-			// BtnOk_Click.
+			sat.Dispose();
+			// ShowDialog blocks until the form closes, so the value read here is the initial one
+			// or the one BtnOk_Click stored.
 			return ReturnSeparate;
 		}
 
@@ -45,9 +47,9 @@ namespace XmlEditer
 		/// </summary>
 		private void BtnOk_Click(object sender, System.EventArgs e)
 		{
-			// MaxLength caps the box at one character; an empty box makes Text[0] throw
-			// IndexOutOfRangeException.
-			ReturnSeparate = TbxSepa.Text[0];
+			// MaxLength caps the box at one character; an empty box keeps the initial separator.
+			if (TbxSepa.Text.Length > 0)
+				ReturnSeparate = TbxSepa.Text[0];
 			this.Close();
 		}
 

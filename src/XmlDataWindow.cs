@@ -193,8 +193,14 @@ namespace XmlEditer
                     return;
                 }
 
-                if (result == DialogResult.Yes)
+                if (result == DialogResult.Yes){
                     Save();
+                    // A cancelled or failed save leaves ChangeData set, and the window stays open.
+                    if (this.ChangeData){
+                        e.Cancel = true;
+                        return;
+                    }
+                }
             }
 
             //ロックしていたらアンロック
@@ -738,12 +744,12 @@ namespace XmlEditer
 
                         string cellValue = viewCell.Value == null ? string.Empty : viewCell.Value.ToString();
                         //データリスト列の場合、セルデータの数とヘッダーのデータリストの数があっているか確認する
-                        if (listCheck && !IsCommentRow(i))
+                        if (listCheck && !IsCommentRow(i) && cellValue.Length != 0)
                         {
                             List<string> keyNames = GetColumnDataKeyList(XgvViewer.Columns[j].HeaderText);
-                            // A data list cell must hold exactly as many separator-delimited
-                            // entries as the column's data list has keys; an empty value still
-                            // splits into one entry.
+                            // A filled data list cell must hold exactly as many separator-delimited
+                            // entries as the column's data list has keys; an empty cell is not
+                            // checked.
                             if (keyNames == null || keyNames.Count != cellValue.Split(this.Separator).Length)
                             {
                                 // errorData is "header,row" with a 1-based row number; Save and
@@ -1086,6 +1092,9 @@ namespace XmlEditer
         /// </summary>
         public void SaveAs()
         {
+            // The lock is released under the old name before it is cleared.
+            if (this.FileLock && !string.IsNullOrEmpty(this.FilePath))
+                FileExclusiveControl.UnlockFile(Path.Combine(this.FilePath, this.FileName));
             this.FilePath = string.Empty;
             this.FileName = string.Empty;
             this.Save();
@@ -1209,6 +1218,7 @@ namespace XmlEditer
             catch (Exception ex)
             {
                 Log.Write(Log.EnumLogType.Error, ex.ToString());
+                MessageBox.Show(LanguageData.GetLanguage("Txt_SaveFailed"), LanguageData.GetLanguage("Txt_Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private string EncliseDoubleQuotesIfNeed(string field)
@@ -1259,9 +1269,8 @@ namespace XmlEditer
         /// <param name="clip">挿入する行のクリップボード文字列</param>
         public void InsertRow(string clip)
         {
-            // Rows are split on '\n' only, so any '\r' left by the clipboard stays at the end of
-            // each line.
-            string[] clipList = clip.Split('\n');
+            // CRLF and a trailing line break from another program give no extra row.
+            string[] clipList = SplitClipboardRows(clip);
             int startRowIndex = -1;
             int rowCount = 0;
             for (int rowIndex = 0; rowIndex < XgvViewer.RowCount; rowIndex++)
@@ -1563,6 +1572,14 @@ namespace XmlEditer
             writeText = writeText.Remove(writeText.Length - 1);
             return writeText;
         }
+        /// <summary>
+        /// クリップボード文字列を行に分ける。CRLFはLFとして扱い、末尾の改行は行にしない。
+        /// </summary>
+        private static string[] SplitClipboardRows(string text)
+        {
+            text = text.Replace("\r\n", "\n");
+            return (text.EndsWith("\n") ? text.Remove(text.Length - 1) : text).Split('\n');
+        }
         private enum EnumCellCopyMode { Copy = 0, Cut}
         /// <summary>
         /// セルのデータをコピーする。
@@ -1631,7 +1648,7 @@ namespace XmlEditer
         {
             int startX = this.XgvViewer.CurrentCell.ColumnIndex;
             int startY = this.XgvViewer.CurrentCell.RowIndex;
-            string[] masterRow = Clipboard.GetText().Split('\n');
+            string[] masterRow = SplitClipboardRows(Clipboard.GetText());
             string[] masterColumn = masterRow[0].Split('\t');
 
             this.XgvViewer.ClearSelection();
@@ -1699,7 +1716,7 @@ namespace XmlEditer
             int startY = cells[0].RowIndex;
             int endX = cells[cells.Length - 1].ColumnIndex;
             int endY = cells[cells.Length - 1].RowIndex;
-            string[] masterRow = Clipboard.GetText().Split('\n');
+            string[] masterRow = SplitClipboardRows(Clipboard.GetText());
             string[] masterColumn = masterRow[0].Split('\t');
 
 

@@ -101,6 +101,12 @@ namespace XmlEditer.Tests
                 Press(Keys.Escape);
                 Assert.False(GridView.IsCopyOrCutCell(0, 0));
                 Assert.Equal("", Clipboard.GetText());
+
+                // Text copied from another program: CRLF rows and a trailing line break.
+                Clipboard.SetText("p\tq\r\nr\ts\r\n");
+                Select(GridView, 8, 10, 8, 10);
+                Press(Keys.Control | Keys.V);
+                Assert.Equal(new object[] { "p", "q", "r", "s", null }, new[] { GridView[8, 10], GridView[9, 10], GridView[8, 11], GridView[9, 11], GridView[8, 12] }.Select(c => c.Value));
             });
         }
 
@@ -226,6 +232,8 @@ namespace XmlEditer.Tests
                 Assert.IsType<CardComboItem>(fields[2]);
                 ((CardItem)fields[0]).ItemValue = "edited";
                 Assert.Equal("edited", GridView[0, 0].Value);
+                ((CardListItemNewChild)listBoxes.Controls[0]).ItemValue = "";
+                Assert.Equal(",b", GridView[1, 0].Value);
 
                 Click(card, "TsbNext");
                 Assert.Equal(1, GridView.CurrentCell.RowIndex);
@@ -268,6 +276,9 @@ namespace XmlEditer.Tests
         [Fact]
         public void J28_NewSeparatorRejoinsDataListValuesAndIsSaved()
         {
+            Ui.Answer(dialog => { Ui.Field<TextBox>(dialog, "TbxSepa").Text = ""; Click(dialog, "BtnOk"); });
+            Ui.Run(() => Click(Window, "Settings_Separator"));
+            Ui.Run(() => Assert.Equal("a,b", GridView[1, 0].Value));
             Ui.Answer(dialog => { Ui.Field<TextBox>(dialog, "TbxSepa").Text = ";"; Click(dialog, "BtnOk"); });
             Ui.Run(() =>
             {

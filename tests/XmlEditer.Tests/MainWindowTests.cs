@@ -246,6 +246,12 @@ namespace XmlEditer.Tests
             File.WriteAllText(Path.Combine(TempFolder, "left.tmp"), "x");
             Ui.Run(() => Type(Grid(OnlyWindow(main)), 0, 0, "changed"));
 
+            // Yes to saving, then No at the data-list count question: nothing is saved and the
+            // window stays.
+            Ui.Answer(Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.No));
+            Ui.Run(() => Click(main, "File_End"));
+            Ui.Run(() => Assert.True(OnlyWindow(main).Visible));
+
             Ui.Answer(Ui.Reply(DialogResult.Cancel));
             Ui.Run(() => Click(main, "File_End"));
             Ui.Run(() => Assert.True(main.Visible));
