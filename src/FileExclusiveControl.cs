@@ -20,13 +20,12 @@ namespace XmlEditer
             // A lock exists when the file has the ReadOnly attribute. The hidden .name.lock file
             // next to it only supplies the holder's name.
             bool isLocked = false;
-            // A path that does not exist yields attributes of -1, which include ReadOnly, so it
-            // reports as locked.
+            // A path that does not exist is not locked.
             FileInfo info = new FileInfo(path);
             machine = string.Empty;
             user = string.Empty;
             // 同ファイルがreadonly属性かチェック
-            if ((info.Attributes & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly)
+            if (info.Exists && (info.Attributes & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly)
             {
                 isLocked = true;
                 // .filename.lockファイルの確認
@@ -77,6 +76,8 @@ namespace XmlEditer
             {
                 string lockFileName = String.Format(".{0}.lock", Path.GetFileNameWithoutExtension(path));
                 string lockPath = Path.Combine(Path.GetDirectoryName(path), lockFileName);
+                // A hidden lock file left from before cannot be overwritten, so it is removed first.
+                File.Delete(lockPath);
                 using (StreamWriter sw = new StreamWriter(lockPath))
                 {
                     // Written without a newline; CheckFileLock reads it back as a single line.

@@ -40,9 +40,9 @@ namespace XmlEditer {
     /// <returns>コピーしたColumn</returns>
     public override object Clone() {
       var col = (XmlGridViewColumn)base.Clone();
-      // The template is reassigned through the checking setter. RealWidth is not copied by the
-      // base clone, so it is set explicitly.
-      col.CellTemplate = this.CellTemplate;
+      // A copy of the template is assigned through the checking setter. RealWidth is not copied
+      // by the base clone, so it is set explicitly.
+      col.CellTemplate = (DataGridViewCell)this.CellTemplate.Clone();
       col.RealWidth = this.RealWidth;
       return col;
     }

@@ -76,8 +76,9 @@ namespace XmlEditer {
     /// <returns>クローンしたカラム</returns>
     public override object Clone() {
       var col = (XmlGridViewComboColumn)base.Clone();
-      // RealWidth is not part of the base clone, so it is copied here along with the template.
-      col.CellTemplate = this.CellTemplate;
+      // RealWidth is not part of the base clone, so it is copied here along with a copy of the
+      // template.
+      col.CellTemplate = (DataGridViewCell)this.CellTemplate.Clone();
       col.RealWidth = this.RealWidth;
       return col;
     }

@@ -78,10 +78,8 @@ namespace XmlEditer {
         string text = initialFormattedValue as string;
         // A null or non-string formatted value is shown as an empty string.
         ctrl.Value = text ?? string.Empty;
-        // ボタン押下処理が未登録の場合のみ登録する
-        if (ctrl.ButtonClick == null || ctrl.ButtonClick.GetInvocationList().Length == 0) {
-          ctrl.ButtonClick += new Delegate.CellButtonClick(_ClickEvent);
-        }
+        // The shared control takes this cell's button handler, which may be null.
+        ctrl.ButtonClick = _ClickEvent;
         // The control is told which cell it edits, because the shared instance moves between
         // cells.
         ctrl.ColumnIndex = ColumnIndex;
@@ -127,7 +125,7 @@ namespace XmlEditer {
     /// <returns>クローンしたセル</returns>
     public override object Clone() {
       var col = (XmlGridViewDataListColumn)base.Clone();
-      col.CellTemplate = this.CellTemplate;
+      col.CellTemplate = (DataGridViewCell)this.CellTemplate.Clone();
       // RealWidth is not copied by the base clone, so it is set here after the template.
       col.RealWidth = this.RealWidth;
       return col;
