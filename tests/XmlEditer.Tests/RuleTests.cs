@@ -253,7 +253,7 @@ namespace XmlEditer.Tests
             File.WriteAllText(csv, "");
             Ui.Answer(Ui.PickFile(csv), Ui.Reply(DialogResult.No), Ui.Reply(DialogResult.OK));
             Ui.Run(() => Click(main, "Inport_Csv"));
-            Assert.Contains("ファイル形式エラー|ファイルを開けませんでした。", Ui.Seen);
+            Assert.Equal("ファイル形式エラー|ファイルを開けませんでした。", Ui.Seen.Last());
         }
 
         [Fact]
