@@ -24,18 +24,18 @@ namespace XmlEditer
 
         private void InitializeComponent()
         {
-            this.LblItenMane = new System.Windows.Forms.Label();
+            this.LblItemName = new System.Windows.Forms.Label();
             this.CmbItemValue = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
-            // LblItenMane
+            // LblItemName
             // 
-            this.LblItenMane.AutoSize = true;
-            this.LblItenMane.Location = new System.Drawing.Point(3, 6);
-            this.LblItenMane.Name = "LblItenMane";
-            this.LblItenMane.Size = new System.Drawing.Size(41, 12);
-            this.LblItenMane.TabIndex = 1;
-            this.LblItenMane.Text = "label1";
+            this.LblItemName.AutoSize = true;
+            this.LblItemName.Location = new System.Drawing.Point(3, 6);
+            this.LblItemName.Name = "LblItemName";
+            this.LblItemName.Size = new System.Drawing.Size(41, 12);
+            this.LblItemName.TabIndex = 1;
+            this.LblItemName.Text = "label1";
             // 
             // CmbItemValue
             // 
@@ -55,7 +55,7 @@ namespace XmlEditer
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.Controls.Add(this.CmbItemValue);
-            this.Controls.Add(this.LblItenMane);
+            this.Controls.Add(this.LblItemName);
             this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "CardComboItem";
             this.Size = new System.Drawing.Size(458, 42);
@@ -66,7 +66,7 @@ namespace XmlEditer
 
         #endregion
 
-        private System.Windows.Forms.Label LblItenMane;
+        private System.Windows.Forms.Label LblItemName;
         private System.Windows.Forms.ComboBox CmbItemValue;
     }
 }

@@ -16,11 +16,11 @@ namespace XmlEditer
         {
             get
             {
-                return LblItenMane.Text;
+                return LblItemName.Text;
             }
             set
             {
-                LblItenMane.Text = value;
+                LblItemName.Text = value;
             }
         }
         /// <summary>項目値</summary>
@@ -60,7 +60,7 @@ namespace XmlEditer
         {
             if (ChangeItemData != null)
             {
-                ChangeItemData(LblItenMane.Text, CmbItemValue.Text);
+                ChangeItemData(LblItemName.Text, CmbItemValue.Text);
             }
         }
     }

@@ -14,19 +14,19 @@ namespace XmlEditer {
 
     /// <summary>デザイナーサポートに必要なメソッド</summary>
     private void InitializeComponent() {
-      this.LblItenMane = new System.Windows.Forms.Label();
+      this.LblItemName = new System.Windows.Forms.Label();
       this.TbxItemValue = new System.Windows.Forms.TextBox();
       this.BtnDataList = new System.Windows.Forms.Button();
       this.SuspendLayout();
       // 
-      // LblItenMane
+      // LblItemName
       // 
-      this.LblItenMane.AutoSize = true;
-      this.LblItenMane.Location = new System.Drawing.Point(3, 6);
-      this.LblItenMane.Name = "LblItenMane";
-      this.LblItenMane.Size = new System.Drawing.Size(41, 12);
-      this.LblItenMane.TabIndex = 1;
-      this.LblItenMane.Text = "label1";
+      this.LblItemName.AutoSize = true;
+      this.LblItemName.Location = new System.Drawing.Point(3, 6);
+      this.LblItemName.Name = "LblItemName";
+      this.LblItemName.Size = new System.Drawing.Size(41, 12);
+      this.LblItemName.TabIndex = 1;
+      this.LblItemName.Text = "label1";
       // 
       // TbxItemValue
       // 
@@ -55,7 +55,7 @@ namespace XmlEditer {
       this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       this.Controls.Add(this.BtnDataList);
       this.Controls.Add(this.TbxItemValue);
-      this.Controls.Add(this.LblItenMane);
+      this.Controls.Add(this.LblItemName);
       this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
       this.Name = "CardListItem";
       this.Size = new System.Drawing.Size(460, 44);
@@ -64,7 +64,7 @@ namespace XmlEditer {
     }
 
     /// <summary>項目名ラベル</summary>
-    private System.Windows.Forms.Label LblItenMane;
+    private System.Windows.Forms.Label LblItemName;
     /// <summary>表示値TextBox</summary>
     private System.Windows.Forms.TextBox TbxItemValue;
     /// <summary>DataList選択ボタン</summary>

@@ -13,8 +13,8 @@ namespace XmlEditer {
     /// <summary>カラム名</summary>
     /// <value>カラム名</value>
     public string ItemName {
-      get { return LblItenMane.Text; }
-      set { LblItenMane.Text = value; }
+      get { return LblItemName.Text; }
+      set { LblItemName.Text = value; }
     }
     /// <summary>表示値</summary>
     /// <value>表示値</value>
@@ -44,7 +44,7 @@ namespace XmlEditer {
     private void TbxItemValue_TextChanged(object sender, EventArgs e) {
       // The label text is sent as the name, so listeners identify the item by its displayed name.
       if (ChangeItemData != null) {
-        ChangeItemData(LblItenMane.Text, TbxItemValue.Text);
+        ChangeItemData(LblItemName.Text, TbxItemValue.Text);
       }
     }
 

@@ -15,7 +15,7 @@ namespace XmlEditer {
     /// <summary>デザイナーサポートに必要なメソッド</summary>
     private void InitializeComponent() {
       this.TbxItemValue = new System.Windows.Forms.TextBox();
-      this.LblItenMane = new System.Windows.Forms.Label();
+      this.LblItemName = new System.Windows.Forms.Label();
       this.SuspendLayout();
       // 
       // TbxItemValue
@@ -27,14 +27,14 @@ namespace XmlEditer {
       this.TbxItemValue.TabIndex = 4;
       this.TbxItemValue.TextChanged += new System.EventHandler(this.TbxItemValue_TextChanged);
       // 
-      // LblItenMane
+      // LblItemName
       // 
-      this.LblItenMane.AutoSize = true;
-      this.LblItenMane.Location = new System.Drawing.Point(3, 6);
-      this.LblItenMane.Name = "LblItenMane";
-      this.LblItenMane.Size = new System.Drawing.Size(41, 12);
-      this.LblItenMane.TabIndex = 3;
-      this.LblItenMane.Text = "label1";
+      this.LblItemName.AutoSize = true;
+      this.LblItemName.Location = new System.Drawing.Point(3, 6);
+      this.LblItemName.Name = "LblItemName";
+      this.LblItemName.Size = new System.Drawing.Size(41, 12);
+      this.LblItemName.TabIndex = 3;
+      this.LblItemName.Text = "label1";
       // 
       // CardListItemNewChild
       // 
@@ -42,7 +42,7 @@ namespace XmlEditer {
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       this.Controls.Add(this.TbxItemValue);
-      this.Controls.Add(this.LblItenMane);
+      this.Controls.Add(this.LblItemName);
       this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
       this.Margin = new System.Windows.Forms.Padding(0, 3, 0, 3);
       this.Name = "CardListItemNewChild";
@@ -54,6 +54,6 @@ namespace XmlEditer {
     /// <summary>表示値TextBox</summary>
     private System.Windows.Forms.TextBox TbxItemValue;
     /// <summary>項目名ラベル</summary>
-    private System.Windows.Forms.Label LblItenMane;
+    private System.Windows.Forms.Label LblItemName;
   }
 }

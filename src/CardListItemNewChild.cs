@@ -10,8 +10,8 @@ namespace XmlEditer {
     /// <summary>カラム名</summary>
     /// <value>カラム名</value>
     public string ItemName {
-      get { return LblItenMane.Text; }
-      set { LblItenMane.Text = value; }
+      get { return LblItemName.Text; }
+      set { LblItemName.Text = value; }
     }
     /// <summary>表示値</summary>
     /// <value>表示値</value>
@@ -36,7 +36,7 @@ namespace XmlEditer {
     private void TbxItemValue_TextChanged(object sender, EventArgs e) {
       // This is raised on every keystroke and also on programmatic assignment of ItemValue.
       if (ChangeItemData != null) {
-        ChangeItemData(LblItenMane.Text, TbxItemValue.Text);
+        ChangeItemData(LblItemName.Text, TbxItemValue.Text);
       }
     }
   }

@@ -24,7 +24,7 @@ namespace XmlEditer
 		private CustomToolStripMenuItem SettingsSToolStripMenuItem;
 		private CustomToolStripMenuItem OptionsOToolStripMenuItem;
 		private CustomToolStripMenuItem HelpHToolStripMenuItem;
-		private CustomToolStripMenuItem Option_Veersion;
+		private CustomToolStripMenuItem Option_Version;
 		private CustomToolStripMenuItem Option_Soft;
 		private CustomToolStripMenuItem Option_Donation;
 		private CustomToolStripMenuItem Donation_Amazon;
@@ -52,8 +52,8 @@ namespace XmlEditer
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 		private CustomToolStripMenuItem File_Export;
 		private CustomToolStripMenuItem Export_Csv;
-		private CustomToolStripMenuItem File_Inport;
-		private CustomToolStripMenuItem Inport_Csv;
+		private CustomToolStripMenuItem File_Import;
+		private CustomToolStripMenuItem Import_Csv;
 
 		#region Windows フォーム デザイナで生成されたコード
 
@@ -72,8 +72,8 @@ namespace XmlEditer
             this.SaveSToolStripMenuItem = new XmlEditer.CustomToolStripMenuItem();
             this.SaveAsAToolStripMenuItem = new XmlEditer.CustomToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.File_Inport = new XmlEditer.CustomToolStripMenuItem();
-            this.Inport_Csv = new XmlEditer.CustomToolStripMenuItem();
+            this.File_Import = new XmlEditer.CustomToolStripMenuItem();
+            this.Import_Csv = new XmlEditer.CustomToolStripMenuItem();
             this.File_Export = new XmlEditer.CustomToolStripMenuItem();
             this.Export_Csv = new XmlEditer.CustomToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -101,7 +101,7 @@ namespace XmlEditer
             this.Language_Jp = new XmlEditer.CustomToolStripMenuItem();
             this.Language_En = new XmlEditer.CustomToolStripMenuItem();
             this.OptionsOToolStripMenuItem = new XmlEditer.CustomToolStripMenuItem();
-            this.Option_Veersion = new XmlEditer.CustomToolStripMenuItem();
+            this.Option_Version = new XmlEditer.CustomToolStripMenuItem();
             this.Option_Soft = new XmlEditer.CustomToolStripMenuItem();
             this.Option_Donation = new XmlEditer.CustomToolStripMenuItem();
             this.Donation_Amazon = new XmlEditer.CustomToolStripMenuItem();
@@ -137,7 +137,7 @@ namespace XmlEditer
             this.SaveSToolStripMenuItem,
             this.SaveAsAToolStripMenuItem,
             this.toolStripSeparator4,
-            this.File_Inport,
+            this.File_Import,
             this.File_Export,
             this.toolStripSeparator1,
             this.File_End});
@@ -201,26 +201,26 @@ namespace XmlEditer
             this.toolStripSeparator4.Name = "toolStripSeparator4";
             this.toolStripSeparator4.Size = new System.Drawing.Size(199, 6);
             // 
-            // File_Inport
+            // File_Import
             // 
-            this.File_Inport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.Inport_Csv});
-            this.File_Inport.Format = null;
-            this.File_Inport.ItemData = null;
-            this.File_Inport.Name = "File_Inport";
-            this.File_Inport.Size = new System.Drawing.Size(202, 22);
-            this.File_Inport.Text = "インポート";
-            this.File_Inport.TextKey = "Lbl_Inport";
+            this.File_Import.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.Import_Csv});
+            this.File_Import.Format = null;
+            this.File_Import.ItemData = null;
+            this.File_Import.Name = "File_Import";
+            this.File_Import.Size = new System.Drawing.Size(202, 22);
+            this.File_Import.Text = "インポート";
+            this.File_Import.TextKey = "Lbl_Inport";
             // 
-            // Inport_Csv
+            // Import_Csv
             // 
-            this.Inport_Csv.Format = null;
-            this.Inport_Csv.ItemData = null;
-            this.Inport_Csv.Name = "Inport_Csv";
-            this.Inport_Csv.Size = new System.Drawing.Size(214, 22);
-            this.Inport_Csv.Text = "CSV(カンマ区切り)(*.csv)";
-            this.Inport_Csv.TextKey = "Lbl_Csv";
-            this.Inport_Csv.Click += new System.EventHandler(this.Inport_Csv_Click);
+            this.Import_Csv.Format = null;
+            this.Import_Csv.ItemData = null;
+            this.Import_Csv.Name = "Import_Csv";
+            this.Import_Csv.Size = new System.Drawing.Size(214, 22);
+            this.Import_Csv.Text = "CSV(カンマ区切り)(*.csv)";
+            this.Import_Csv.TextKey = "Lbl_Csv";
+            this.Import_Csv.Click += new System.EventHandler(this.Import_Csv_Click);
             // 
             // File_Export
             // 
@@ -498,7 +498,7 @@ namespace XmlEditer
             // OptionsOToolStripMenuItem
             // 
             this.OptionsOToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.Option_Veersion,
+            this.Option_Version,
             this.Option_Soft,
             this.Option_Donation});
             this.OptionsOToolStripMenuItem.Format = "{0}(&O)";
@@ -508,15 +508,15 @@ namespace XmlEditer
             this.OptionsOToolStripMenuItem.Text = "Options(&O)";
             this.OptionsOToolStripMenuItem.TextKey = "Lbl_Options";
             // 
-            // Option_Veersion
+            // Option_Version
             // 
-            this.Option_Veersion.Format = null;
-            this.Option_Veersion.ItemData = null;
-            this.Option_Veersion.Name = "Option_Veersion";
-            this.Option_Veersion.Size = new System.Drawing.Size(118, 22);
-            this.Option_Veersion.Text = "Version";
-            this.Option_Veersion.TextKey = "Lbl_Version";
-            this.Option_Veersion.Click += new System.EventHandler(this.Option_Veersion_Click);
+            this.Option_Version.Format = null;
+            this.Option_Version.ItemData = null;
+            this.Option_Version.Name = "Option_Version";
+            this.Option_Version.Size = new System.Drawing.Size(118, 22);
+            this.Option_Version.Text = "Version";
+            this.Option_Version.TextKey = "Lbl_Version";
+            this.Option_Version.Click += new System.EventHandler(this.Option_Version_Click);
             // 
             // Option_Soft
             // 

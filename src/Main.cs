@@ -216,7 +216,7 @@ namespace XmlEditer
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Inport_Csv_Click(object sender, EventArgs e)
+        private void Import_Csv_Click(object sender, EventArgs e)
         {
             this.CsvLoad();
         }
@@ -380,7 +380,7 @@ namespace XmlEditer
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Option_Veersion_Click(object sender, EventArgs e)
+        private void Option_Version_Click(object sender, EventArgs e)
         {
             VersionWindow versionWin = new VersionWindow();
             versionWin.ShowDialog();

@@ -50,7 +50,7 @@ namespace XmlEditer
             this.TbrScale = new System.Windows.Forms.TrackBar();
             this.label2 = new CustomLabel();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.ChangeSellColor = new System.Windows.Forms.ToolStripButton();
+            this.ChangeCellColor = new System.Windows.Forms.ToolStripButton();
             this.ChangeFontColor = new System.Windows.Forms.ToolStripButton();
             this.ChangeWrapMode = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -215,7 +215,7 @@ namespace XmlEditer
             this.toolStrip1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.toolStrip1.ImageScalingSize = new System.Drawing.Size(22, 22);
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ChangeSellColor,
+            this.ChangeCellColor,
             this.ChangeFontColor,
             this.ChangeWrapMode,
             this.toolStripSeparator1,
@@ -227,15 +227,15 @@ namespace XmlEditer
             this.toolStrip1.TabIndex = 4;
             this.toolStrip1.Text = "toolStrip1";
             // 
-            // ChangeSellColor
+            // ChangeCellColor
             // 
-            this.ChangeSellColor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.ChangeSellColor.Image = ((System.Drawing.Image)(resources.GetObject("ChangeSellColor.Image")));
-            this.ChangeSellColor.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.ChangeSellColor.Name = "ChangeSellColor";
-            this.ChangeSellColor.Size = new System.Drawing.Size(26, 26);
-            this.ChangeSellColor.Text = "セル色変更";
-            this.ChangeSellColor.Click += new System.EventHandler(this.ChangeSellColor_Click);
+            this.ChangeCellColor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.ChangeCellColor.Image = ((System.Drawing.Image)(resources.GetObject("ChangeCellColor.Image")));
+            this.ChangeCellColor.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.ChangeCellColor.Name = "ChangeCellColor";
+            this.ChangeCellColor.Size = new System.Drawing.Size(26, 26);
+            this.ChangeCellColor.Text = "セル色変更";
+            this.ChangeCellColor.Click += new System.EventHandler(this.ChangeCellColor_Click);
             // 
             // ChangeFontColor
             // 
@@ -493,7 +493,7 @@ namespace XmlEditer
 
         private TextBox TbxCellData;
         private ToolStrip toolStrip1;
-        private ToolStripButton ChangeSellColor;
+        private ToolStripButton ChangeCellColor;
         private ToolStripButton ChangeFontColor;        
         private XmlGridView XgvViewer;
         private CustomLabel label2;

@@ -514,7 +514,7 @@ namespace XmlEditer
             else if (e.Control is ComboBox && Type.GetType("Mono.Runtime") != null)
                 ((ComboBox)e.Control).SelectedItem = XgvViewer.CurrentCell.Value;
         }
-        private void ChangeSellColor_Click(object sender, EventArgs e)
+        private void ChangeCellColor_Click(object sender, EventArgs e)
         {
             ChangeBackGroundColor();
         }
@@ -1186,9 +1186,9 @@ namespace XmlEditer
                         foreach (Common.ColumnInfo column in columns)
                         {
                             if (string.IsNullOrEmpty(line))
-                                line = EncliseDoubleQuotesIfNeed(column.ColumnName);
+                                line = EncloseDoubleQuotesIfNeed(column.ColumnName);
                             else
-                                line = String.Join(",", line, EncliseDoubleQuotesIfNeed(column.ColumnName));
+                                line = String.Join(",", line, EncloseDoubleQuotesIfNeed(column.ColumnName));
                         }
 
                         sb.AppendLine(line);
@@ -1200,9 +1200,9 @@ namespace XmlEditer
                         for (int cellCount = 0; cellCount < columns.Length;cellCount++)
                         {
                             if (cellCount == 0)
-                                line = EncliseDoubleQuotesIfNeed(cells[cellCount, order].Value);
+                                line = EncloseDoubleQuotesIfNeed(cells[cellCount, order].Value);
                             else
-                                line = String.Join(",", line, EncliseDoubleQuotesIfNeed(cells[cellCount, order].Value));
+                                line = String.Join(",", line, EncloseDoubleQuotesIfNeed(cells[cellCount, order].Value));
                         }
                         sb.AppendLine(line);
                     }
@@ -1221,7 +1221,7 @@ namespace XmlEditer
                 MessageBox.Show(LanguageData.GetLanguage("Txt_SaveFailed"), LanguageData.GetLanguage("Txt_Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
-        private string EncliseDoubleQuotesIfNeed(string field)
+        private string EncloseDoubleQuotesIfNeed(string field)
         {
             if (NeedEncloseDoubleQuotes(field))
             {

@@ -166,7 +166,7 @@ namespace XmlEditer.Tests
             {
                 Select(GridView, 0, 2, 1, 2);
                 Ui.Answer(Ui.PickColor(Color.Yellow));
-                Click(Window, "ChangeSellColor");
+                Click(Window, "ChangeCellColor");
                 Assert.Equal(Color.Yellow, GridView[1, 2].Style.BackColor);
                 Ui.Answer(Ui.PickColor(Color.Green));
                 Click(Window, "FontColorChangeToolStripMenuItem");

@@ -203,7 +203,7 @@ namespace XmlEditer.Tests
             File.WriteAllText(csv, "名前,値\r\nあ,\"a,\"\"b\"\"\"\r\nい,2\r\n", Encoding.GetEncoding("Shift_JIS"));
             var main = Ui.StartMain();
             Ui.Answer(Ui.PickFile(csv), Ui.Reply(DialogResult.Yes));
-            Ui.Run(() => Click(main, "Inport_Csv"));
+            Ui.Run(() => Click(main, "Import_Csv"));
             Ui.Run(() =>
             {
                 var grid = Grid(OnlyWindow(main));
@@ -454,7 +454,7 @@ namespace XmlEditer.Tests
             var texts = new List<string>();
             Action<Form> read = dialog => { texts.Add(dialog.Text + "|" + Ui.Field<Label>(dialog, "LblInfo").Text); dialog.Close(); };
             Ui.Answer(read, read);
-            Ui.Run(() => Click(main, "Option_Veersion"));
+            Ui.Run(() => Click(main, "Option_Version"));
             Ui.Run(() => Click(main, "Option_Soft"));
             Assert.Equal(2, texts.Count);
             Assert.StartsWith("バージョン情報|XmlEditer", texts[0]);

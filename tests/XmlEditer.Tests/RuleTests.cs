@@ -240,7 +240,7 @@ namespace XmlEditer.Tests
             Main main;
             NewWindow(out main);
             Ui.Answer(Ui.PickFile(csv), Ui.Reply(DialogResult.No));
-            Ui.Run(() => Click(main, "Inport_Csv"));
+            Ui.Run(() => Click(main, "Import_Csv"));
             Ui.Run(() =>
             {
                 var grid = Grid(Ui.DataWindows(main).Last());
@@ -252,7 +252,7 @@ namespace XmlEditer.Tests
             // An empty file is refused with a message.
             File.WriteAllText(csv, "");
             Ui.Answer(Ui.PickFile(csv), Ui.Reply(DialogResult.No), Ui.Reply(DialogResult.OK));
-            Ui.Run(() => Click(main, "Inport_Csv"));
+            Ui.Run(() => Click(main, "Import_Csv"));
             Assert.Equal("ファイル形式エラー|ファイルを開けませんでした。", Ui.Seen.Last());
         }
 
