@@ -58,7 +58,7 @@ namespace XmlEditer
         /// DataCard
         /// </summary>
         /// <param name="window">XmlDataWindow</param>
-        /// <param name="sepa">Separater</param>
+        /// <param name="sepa">Separator</param>
         public DataCard(XmlDataWindow window, char sepa)
         {
             // The layout has to exist before the toolstrip buttons can receive their language text

@@ -48,7 +48,7 @@ namespace XmlEditer
         /// DataListEdit
         /// </summary>
         /// <param name="value">value</param>
-        /// <param name="sepa">Separater</param>
+        /// <param name="sepa">Separator</param>
         /// <param name="list">DataKeyList</param>
         public DataListEdit(string value, char sepa, List<string> list)
         {

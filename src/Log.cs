@@ -10,7 +10,7 @@ namespace XmlEditer
     {
         private const string LogFolderName = "Log";
         private const string ErrorLogFileFmt = "ErrorLog_{0}.log";
-        private const string DebugLogFileFmt = "Deubg.log";
+        private const string DebugLogFileFmt = "Debug.log";
 
         public enum EnumLogType
         {

@@ -3,23 +3,23 @@ namespace XmlEditer
     /// <summary>
     /// メメントコマンドクラス
     /// </summary>
-    /// <typeparam name="T1">メメント情報の型</typeparam>
-    /// <typeparam name="T2">編集を行うオブジェクトの型</typeparam>
-    public sealed class MementoCommand<T1, T2> : ICommand
+    /// <typeparam name="TData">メメント情報の型</typeparam>
+    /// <typeparam name="TTarget">編集を行うオブジェクトの型</typeparam>
+    public sealed class MementoCommand<TData, TTarget> : ICommand
     {
         /// <summary>メメントを行うオブジェクト</summary>
-        private Memento<T1, T2> _Memento;
+        private Memento<TData, TTarget> _Memento;
         /// <summary>1つ前のメメント状態</summary>
-        private T1 _Prev;
+        private TData _Prev;
         /// <summary>次のメメント状態</summary>
-        private T1 _Next;
+        private TData _Next;
 
         /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="prev">1つ前のメメント状態</param>
         /// <param name="next">次のメメント状態</param>
-        public MementoCommand(Memento<T1, T2> prev, Memento<T1, T2> next)
+        public MementoCommand(Memento<TData, TTarget> prev, Memento<TData, TTarget> next)
         {
             // Both states are replayed through the prev memento, so next is used only for its data
             // and is not kept.

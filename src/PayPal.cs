@@ -17,7 +17,7 @@ namespace XmlEditer
 		public PayPal()
 		{
 			InitializeComponent();
-			//!1 リンク設定を追加
+			//リンク設定を追加
 			this.LblJp.Links.Add(40, 7, "http://donate.example/gp-editor");
 			this.LblEn.Links.Add(80, 12, "http://donate.example/gp-editor");
 		}

@@ -93,7 +93,7 @@ namespace XmlEditer
 
         #endregion
 
-        #region StaticMemberVariavle
+        #region ReadonlyMemberVariable
 
         /// <summary>スケールパターン</summary>
         private readonly float[] ScaleList = new float[]{0.25f, 0.50f , 0.75f ,1f, 1.25f ,1.50f, 1.75f ,2f};
@@ -2273,7 +2273,7 @@ namespace XmlEditer
         }
         #endregion
 
-        #region CardClos
+        #region DataCard
 
         /// <summary>
         /// データカードの変更通知
