@@ -111,9 +111,9 @@ namespace XmlEditer
         {
             // The 25-pixel margin leaves room for the vertical scroll bar so fields do not force
             // horizontal scrolling.
-            foreach (object obj in this.FlpData.Controls)
+            foreach (Control ctrl in this.FlpData.Controls)
             {
-                ((Control)obj).Width = this.FlpData.Width - 25;
+                ctrl.Width = this.FlpData.Width - 25;
             }
         }
 

@@ -25,7 +25,7 @@ namespace XmlEditer
             try
             {
                 //一時ファイルフォルダ作成
-                DirectoryInfo makeFolder = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BELSAFEN", "GPEDIT", "temp"));
+                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BELSAFEN", "GPEDIT", "temp"));
 
                 //Iniファイル初期化
                 Log.Write(Log.EnumLogType.Debug, "Ini File Initialize");
@@ -317,9 +317,8 @@ namespace XmlEditer
         /// <param name="e"></param>
         private void Settings_BootWindow_Click(object sender, EventArgs e)
         {
-            CustomToolStripMenuItem item = Settings_BootWindow;
             // The setting and the check mark are toggled together, so the two cannot drift apart.
-            item.Checked = SettingsData.BootWindow = !SettingsData.BootWindow;
+            Settings_BootWindow.Checked = SettingsData.BootWindow = !SettingsData.BootWindow;
         }
 
 
@@ -330,8 +329,7 @@ namespace XmlEditer
         /// <param name="e"></param>
         private void Settings_AutoSet_Click(object sender, EventArgs e)
         {
-            CustomToolStripMenuItem item = Settings_AutoSet;
-            item.Checked = SettingsData.AutoSet = !SettingsData.AutoSet;
+            Settings_AutoSet.Checked = SettingsData.AutoSet = !SettingsData.AutoSet;
         }
 
 

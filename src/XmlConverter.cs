@@ -427,8 +427,7 @@ namespace XmlEditer
                         char Sepa = ',';
                         foreach (XmlAttribute attribute in attributes)
                         {
-                            var arrtName = attribute.Name;
-                            if (arrtName == FileAttributeSeparate)
+                            if (attribute.Name == FileAttributeSeparate)
                             {
                                 // Only the first character of the attribute is used. An empty
                                 // value throws here, and the catch below reports the whole file as

@@ -617,8 +617,8 @@ namespace XmlEditer
                         nextCell = 0;
                     // The target column is clamped to 0..200, which throws if the grid has fewer
                     // columns.
-                    if (nextCell > 200)
-                        nextCell = 200;
+                    if (nextCell > XmlGridView.ColumnMax)
+                        nextCell = XmlGridView.ColumnMax;
                     XgvViewer.CurrentCell = XgvViewer[nextCell, selectCell[selectCell.Count - 1].RowIndex];
                     break;
                 case Keys.Enter:
